@@ -37,11 +37,11 @@ namespace Ralvanor.Config
 
         void Instance_CmdConfig(object sender, CmdEventArgs e)
         {
-            // Paths are lower-cased and given a trailing backslash so concatenation and
+            // Paths are lower-cased and given a trailing separator so concatenation and
             // Expand/CompressPath match. "C:\App" becomes "c:\app\", plus "scenes" gives
             // "c:\app\scenes".
-            AppPath = e.Cmd.GetString("AppPath").ToLowerInvariant() + @"\";
-            UserPath = e.Cmd.GetString("UserPath").ToLowerInvariant() + @"\";
+            AppPath = e.Cmd.GetString("AppPath").ToLowerInvariant() + System.IO.Path.DirectorySeparatorChar;
+            UserPath = e.Cmd.GetString("UserPath").ToLowerInvariant() + System.IO.Path.DirectorySeparatorChar;
             Load();
         }
 

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using Ionic.Utils.Zip;
+using Ionic.Zip;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Ralvanor.Engine;
@@ -66,7 +66,7 @@ namespace Ralvanor.Config
                                 // entry would land outside destDir, which stops the import before
                                 // Extract runs.
                                 GetExtractPath(destDir, ent.FileName);
-                                ent.Extract(destDir, true);
+                                ent.Extract(destDir, ExtractExistingFileAction.OverwriteSilently);
                             }
                         }
 

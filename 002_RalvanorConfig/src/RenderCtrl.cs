@@ -145,6 +145,7 @@ namespace Ralvanor.Config {
             TabItem item = new TabItem(c.GetString("Name"));
             item.Image = Properties.Resources.monitor;
             MonitorCtrl ctrl = new MonitorCtrl(c);
+            ctrl.TabType = TabType;
             ctrl.Dock = DockStyle.Fill;
             item.ContentPanel.Controls.Add(ctrl);
             

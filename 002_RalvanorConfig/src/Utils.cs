@@ -25,7 +25,7 @@ namespace Ralvanor.Config
             {
                 // This lies under the roaming application data folder, independent of UserPath,
                 // and is created when missing.
-                string p = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), @"ralvanor\scenes");
+                string p = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), Path.Combine("ralvanor", "scenes"));
                 if (!Directory.Exists(p))
                     Directory.CreateDirectory(p);
                 return p.ToLowerInvariant();

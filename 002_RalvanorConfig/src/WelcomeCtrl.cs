@@ -33,7 +33,7 @@ namespace Ralvanor.Config
 			InitializeComponent();
 
 			openShopBtn.Visible				= false;
-			P9.Instance.Cfg.ConfigUpdated	+= Cfg_ConfigUpdated;
+			BRIMEREX.Instance.Cfg.ConfigUpdated	+= Cfg_ConfigUpdated;
 		}
 
 		void Cfg_ConfigUpdated( object sender )
@@ -60,9 +60,9 @@ namespace Ralvanor.Config
 
 		void RefreshAll()
 		{
-			if( P9.Instance.Cfg.IsRegistered )
+			if( BRIMEREX.Instance.Cfg.IsRegistered )
 			{
-				registeredToTB.Text		= P9.Instance.Cfg.RegisteredTo;
+				registeredToTB.Text		= BRIMEREX.Instance.Cfg.RegisteredTo;
 				regStatusTB.Text		= "Thanks for your support";
 				openShopBtn.Visible		= false;
 			}

@@ -3,8 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
-using Ionic.Utils.Zip;
+using Ionic.Zip;
 using System.Diagnostics;
 using Ralvanor.Engine;
 

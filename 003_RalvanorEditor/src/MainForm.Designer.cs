@@ -805,7 +805,6 @@ namespace Ralvanor.Editor
 			// 
 			// fpsLockAction
 			// 
-			this.fpsLockAction.CheckOnClick = true;
 			this.fpsLockAction.Image = global::Ralvanor.Editor.Properties.Resources.fpslock;
 			resources.ApplyResources(this.fpsLockAction, "fpsLockAction");
 			this.fpsLockAction.Execute += new System.EventHandler(this.fpsLockAction_Execute);

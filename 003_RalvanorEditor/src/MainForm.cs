@@ -10,6 +10,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using Ralvanor.Editor.Engine;
 using Ralvanor.Editor.Properties;
+using Ralvanor.Helper;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Docking;
@@ -170,7 +171,7 @@ namespace Ralvanor.Editor
         {
             float fps = e.Cmd.GetFloat("fps");
             // Convert.ToInt32 rounds half to even, so 29.5 shows as 30 and 30.5 also as 30.
-            this.fpsLbl.Text = "FPS: " + Convert.ToInt32(fps) + " / " + (this.fpsLockAction.Checked ? "unlocked" : "30");
+            this.fpsLbl.Text = "FPS: " + Convert.ToInt32(fps) + " / " + (this.fpsLockAction.Checked ? "30" : "unlocked");
         }
 
 		private void se_CmdSceneCreated(object sender, CmdEventArgs e)

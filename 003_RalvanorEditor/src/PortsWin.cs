@@ -6,9 +6,8 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using ScintillaNet;
+using EditorCtrl = Ralvanor.Editor.Ctrls.SyntaxRichTextBox;
 
-using Ralvanor.Editor.Base;
 using Ralvanor.Editor.Ctrls;
 using Ralvanor.Editor.Engine;
 using Ralvanor.Engine;
@@ -133,7 +132,7 @@ namespace Ralvanor.Editor
             {
                 foreach (EditorCtrl tb in m_EditorCtrls)
                 {
-                    tb.TextChanged -= new EventHandler<EventArgs>(cellTB_TextChanged);
+                    tb.TextChanged -= new EventHandler(cellTB_TextChanged);
                     tb.LostFocus -= new EventHandler(tb_LostFocus);
                 }
                 m_NextEditorCtrl = 0;
@@ -212,11 +211,11 @@ namespace Ralvanor.Editor
                 {
                     cb.Items.Add(new RadComboBoxItem(i.Name));
                 }
-                cb.SelectedIndexChanged += cellCB_SelectedIndexChanged;
-                // This may raise SelectedIndexChanged. The handler sends nothing when the value is
-                // unchanged.
+                // The handler is attached after the text is set, so the initial value raises no
+                // change.
                 cb.Text = vn.GetValueName(vn.Value);
                 cb.Tag = port;
+                cb.SelectedIndexChanged += cellCB_SelectedIndexChanged;
                 propInfo.EditorCtrl = cb;
                 propertyCtrl.AddProperty(propInfo);
             }
@@ -233,11 +232,11 @@ namespace Ralvanor.Editor
                     // the folder is listed.
                     cb.Items.Add(new RadComboBoxItem(i.Remove(0, Utils.DataDir.Length + 1)));
                 }
-                cb.SelectedIndexChanged += cellCB_SelectedIndexChanged;
                 // The port stores the "data\" prefix. It is stripped here so the text matches an
                 // item, and it is added back when the selection changes.
                 cb.Text = port.ToString().Replace("data/", "").Replace("data\\", "");
                 cb.Tag = port;
+                cb.SelectedIndexChanged += cellCB_SelectedIndexChanged;
                 propInfo.EditorCtrl = cb;
                 propertyCtrl.AddProperty(propInfo);
             }
@@ -253,7 +252,7 @@ namespace Ralvanor.Editor
                 }
                 var tb = m_EditorCtrls[m_NextEditorCtrl++];
                 tb.Text = "";
-                tb.UndoRedo.EmptyUndoBuffer();
+                tb.EmptyUndoBuffer();
                 tb.AcceptsTab = true;
                 propInfo.MultiLine = true;
 
@@ -268,7 +267,7 @@ namespace Ralvanor.Editor
 
                 tb.Text = port.ToString();
                 tb.Tag = port;
-                tb.TextChanged += new EventHandler<EventArgs>(cellTB_TextChanged);
+                tb.TextChanged += new EventHandler(cellTB_TextChanged);
                 tb.LostFocus += new EventHandler(tb_LostFocus);
                 propInfo.EditorCtrl = tb;
                 propertyCtrl.AddProperty(propInfo);
@@ -281,7 +280,7 @@ namespace Ralvanor.Editor
             else if (port is PortColor)
             {
                 var c = new ColorCtrl();
-                c.SelectedColor = new ColorFloat(port.ToString());
+                c.SelectedColor = RGBA.Parse(port.ToString());
                 c.Tag = port;
                 c.TextChanged += cellTB_TextChanged;
                 c.LostFocus += tb_LostFocus;
@@ -506,8 +505,9 @@ namespace Ralvanor.Editor
         {
             var tb = sender as Control;
             var port = tb.Tag as Port;
-            // Nothing is sent when the text already equals the port value.
-            if (port.ToString() == tb.Text)
+            // Nothing is sent when the text already equals the port value, unless a number out of
+            // its range is left and must be clamped below.
+            if (port.ToString() == tb.Text && !(mustBeValid && (port is PortFloat f && (f.Value < f.Min || f.Value > f.Max) || port is PortInt n && (n.Value < n.Min || n.Value > n.Max))))
             {
                 return;
             }

@@ -3,7 +3,7 @@ using Ralvanor.Engine;
 using System.IO;
 using System.Xml;
 
-namespace Ralvanor.Editor
+namespace Ralvanor.Editor.Properties
 {
     internal class UserConfig
     {

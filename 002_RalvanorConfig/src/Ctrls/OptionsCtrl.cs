@@ -4,14 +4,8 @@ using System.Linq;
 using System.ComponentModel;
 using System.Windows;
 using System.Drawing;
-using Telerik.WinControls.Elements;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
-using Ralvanor.Manager;
-using Ralvanor.P9Scr;
-using Ralvanor.P9Scr.xml;
-using Telerik.WinControls.Primitives;
-using Telerik.WinControls.Paint;
 using Math = System.Math;
 
 namespace Ralvanor.Config.Ctrls
@@ -46,7 +40,7 @@ namespace Ralvanor.Config.Ctrls
         {
             InitializeComponent();
             // Refreshes every control whenever the configuration is reloaded or changed.
-            P9.Instance.Cfg.ConfigUpdated += new Ralvanor.Engine.SignalEvent(Cfg_ConfigUpdated);
+            BRIMEREX.Instance.Cfg.ConfigUpdated += new Ralvanor.Engine.SignalEvent(Cfg_ConfigUpdated);
         }
 
         public override TabType TabType

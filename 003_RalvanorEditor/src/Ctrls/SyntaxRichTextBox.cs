@@ -59,6 +59,8 @@ namespace Ralvanor.Editor.Ctrls
 
         public bool CanRedo => mRedoStack.Count > 0;
 
+        public void EmptyUndoBuffer() { mUndoList.Clear(); mRedoStack.Clear(); mLastInfo = new UndoRedoInfo("", 0); }
+
         void LimitUndo()
         {
             // The list is newest first, so trimming from index mMaxUndoRedoSteps drops the oldest
@@ -454,9 +456,9 @@ namespace Ralvanor.Editor.Ctrls
             m_KeywordColors[TokenType.Keywordfx] = Color.Blue;
             m_KeywordColors[TokenType.Special] = Color.FromArgb(200, 0, 200);
 
-            // Dictionary.Add throws ArgumentException on a duplicate key. Call only one of the two
-            // setup methods, and only once per instance, because both add "abs", "in1" and other
-            // shared words.
+            // The words of an earlier setup go first: a reused box may switch language, and both
+            // sets share words such as "in1".
+            m_Keywords.Clear();
             m_Keywords.Add( "in1", TokenType.Special);
             m_Keywords.Add( "in2", TokenType.Special);
             m_Keywords.Add( "in3", TokenType.Special);
@@ -678,6 +680,7 @@ namespace Ralvanor.Editor.Ctrls
             m_KeywordColors[TokenType.Intrinsic] = Color.DarkRed;
             m_KeywordColors[TokenType.Keywordfx] = Color.Red;
 
+            m_Keywords.Clear();
             m_Keywords.Add( "abs", TokenType.Intrinsic);
             m_Keywords.Add( "mod", TokenType.Intrinsic);
             m_Keywords.Add( "ipart", TokenType.Intrinsic);
