@@ -23,7 +23,7 @@ namespace Ralvanor.Editor
 			this.Controls.AddRange(new Control[] { this.nameLbl, this.okBtn });
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = this.MinimizeBox = this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "About Ralvanor Editor";
 		}
 	}

@@ -63,7 +63,7 @@ namespace Ralvanor.Editor
             if (Directory.Exists(oldFile))
             {
                 // Old directory path
-                string oldPath = oldFile.Substring(0, oldFile.LastIndexOf('\\'));
+                string oldPath = Path.GetDirectoryName(oldFile);
                 // New directory path
                 string newPath = Path.Combine(oldPath, node.Text);
 

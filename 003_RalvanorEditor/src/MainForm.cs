@@ -230,7 +230,7 @@ namespace Ralvanor.Editor
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
 			// save user configs
-			Ralvanor.Editor.Properties.UserConfig.Instance.Save(Utils.UserDir + "config.xml");
+			Ralvanor.Editor.Properties.UserConfig.Instance.Save(Path.Combine(Utils.UserDir, "config.xml"));
 
 			// save scenes
 			foreach (var win in this.dockManager.DockWindows.DocumentWindows.OfType<DagWin>())

@@ -24,7 +24,7 @@ namespace Telerik.WinControls.UI
         public void EndInit() { }
     }
 
-    /// <summary>A menu item; HintText is shown as its shortcut, IsChecked as a check mark.</summary>
+    /// <summary>A menu item; HintText is shown as its shortcut, IsChecked (CheckState) as a check mark.</summary>
     public class RadMenuItem : RadItem
     {
         public RadMenuItem() : base(new ToolStripMenuItem())
@@ -41,6 +41,7 @@ namespace Telerik.WinControls.UI
         public RadItemCollection Items { get; }
         public string HintText { get => Menu.ShortcutKeyDisplayString; set => Menu.ShortcutKeyDisplayString = value; }
         public bool IsChecked { get => Menu.Checked; set => Menu.Checked = value; }
+        public CheckState CheckState { get => Menu.CheckState; set => Menu.CheckState = value; }
         public RadDirection PopupDirection { get; set; }
         public ClickMode ClickMode { get; set; }
     }
@@ -106,6 +107,7 @@ namespace Telerik.WinControls.UI
         ToolStripButton Button => (ToolStripButton)TS;
 
         public ToggleState ToggleState { get => (ToggleState)Button.CheckState; set => Button.CheckState = (CheckState)value; }
+        public CheckState CheckState { get => Button.CheckState; set => Button.CheckState = value; }
 
         protected override void OnClick(EventArgs e)
         {

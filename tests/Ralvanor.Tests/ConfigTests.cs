@@ -90,21 +90,43 @@ namespace Ralvanor.Tests
         /// </summary>
         static List<string> WithDialogsClosed(Action action)
         {
-            var seen = new List<string>();
+            var seen = new List<Form>();
             using (var timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
-                        seen.Add(f.GetType().Name);
+                        seen.Add(f);
                         f.Close();
                     }
                 };
                 timer.Start();
                 action();
             }
-            return seen;
+            seen.ForEach(f => f.Dispose());
+            return seen.ConvertAll(f => f.GetType().Name);
+        }
+
+        [Fact]
+        public void TheEnginesConfigReplyGivesTheProgramItsInstallAndUserFolders()
+        {
+            var p9m = new Plane9Marshal();
+            var thread = new System.Threading.Thread(p9m.Run);
+            BRIMEREX.Instance.AppPath = null;
+            thread.Start(IntPtr.Zero);
+            for (int i = 0; i < 200 && BRIMEREX.Instance.AppPath == null; i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                p9m.SendScript(ScriptEngine.Instance.GetOutputScript());
+                ScriptEngine.Instance.RunScript(p9m.ReceiveScript());
+            }
+            p9m.Quit();
+            thread.Join(2000);
+
+            string engineDir = Path.GetDirectoryName(typeof(CRalvanor).Assembly.Location).ToLowerInvariant();
+            Assert.Equal(engineDir + Path.DirectorySeparatorChar, BRIMEREX.Instance.AppPath);
+            Assert.Equal(UserDir + Path.DirectorySeparatorChar, BRIMEREX.Instance.UserPath);
         }
 
         [Fact]
@@ -274,8 +296,10 @@ namespace Ralvanor.Tests
 
             var shown = WithDialogsClosed(() => Field<RadButton>(dlg, "okBtn").PerformClick());
             shown.AddRange(WithDialogsClosed(() => Field<RadButton>(scenes, "newSceneCollectionBtn").PerformClick()));
+            var result = dlg.DialogResult;
+            dlg.Dispose();
 
-            Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
+            Assert.NotEqual(DialogResult.OK, result);
             Assert.False(BRIMEREX.Instance.Cfg.IsRegistered);
             Assert.Equal("Not a supporter yet", Field<RadTextBox>(welcome, "regStatusTB").Text);
             Assert.Equal("LimitsWin", shown.Last());
@@ -291,10 +315,11 @@ namespace Ralvanor.Tests
             p.Save(p.Filename);
             BRIMEREX.Instance.Projects.Add(p);
             BRIMEREX.Instance.Cfg.MusicCfg.Project = p.Filename;
-            var dlg = new RenameProjectDlg { Project = p };
-            Field<RadTextBox>(dlg, "nameTB").Text = "Party";
-
-            Field<RadButton>(dlg, "okBtn").PerformClick();
+            using (var dlg = new RenameProjectDlg { Project = p })
+            {
+                Field<RadTextBox>(dlg, "nameTB").Text = "Party";
+                Field<RadButton>(dlg, "okBtn").PerformClick();
+            }
 
             string renamed = Path.Combine(Utils.UserProjectsDir, "party.p9p");
             Assert.Equal(new[] { "Party", renamed }, new[] { p.Name, p.Filename });

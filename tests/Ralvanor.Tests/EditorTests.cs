@@ -16,6 +16,7 @@ namespace Ralvanor.Tests
 	{
 		const string File = "c:\\t\\editor.p9s";
 		readonly List<Command> sent = ScriptEngine.Instance.SendQueue;
+		MainForm main;
 
 		static EditorTests()
 		{
@@ -36,6 +37,7 @@ namespace Ralvanor.Tests
 		{
 			sent.Clear();
 			Project.Instance.ActiveScene = null;
+			main?.Dispose();
 		}
 
 		static void Reply(string xml)
@@ -61,7 +63,7 @@ namespace Ralvanor.Tests
 		/// <summary>
 		/// The main window with the scene open: Screen1 is fed by Blur1, Expr1 stands alone.
 		/// </summary>
-		DagWin OpenScene(out MainForm main)
+		DagWin OpenScene()
 		{
 			main = new MainForm();
 			main.ShowScene(File);
@@ -74,7 +76,7 @@ namespace Ralvanor.Tests
 			return dag;
 		}
 
-		PropertyItem SelectNode(MainForm main, string node, string row)
+		PropertyItem SelectNode(string node, string row)
 		{
 			main.SelectNode(main.ActiveWinDag.m_Scene.GetNode(node));
 			Reply("<Node SceneFile='" + File + "' Name='" + node + "'/>");
@@ -84,11 +86,10 @@ namespace Ralvanor.Tests
 		[Fact]
 		public void EditingAPortSendsItAndSavingClearsTheModifiedMark()
 		{
-			MainForm main;
-			DagWin dag = OpenScene(out main);
+			DagWin dag = OpenScene();
 			Assert.Same(dag, main.ActiveWinDag);
 
-			SelectNode(main, "Blur1", "Amount").EditorCtrl.Text = "0.7";
+			SelectNode("Blur1", "Amount").EditorCtrl.Text = "0.7";
 			Assert.Equal("Blur1.Amount", Sent("PortSet", "Name"));
 			Assert.Equal("0.7", Sent("PortSet", "Value"));
 			Assert.Equal("editor*", dag.Text);
@@ -104,9 +105,8 @@ namespace Ralvanor.Tests
 		[Fact]
 		public void PortsWinClampsANumberOnLeavingAndSendsAnExpressionOnlyWhenWhole()
 		{
-			MainForm main;
-			OpenScene(out main);
-			Control amount = SelectNode(main, "Blur1", "Amount").EditorCtrl;
+			OpenScene();
+			Control amount = SelectNode("Blur1", "Amount").EditorCtrl;
 			amount.Text = "5";
 			Assert.Equal("5", Sent("PortSet", "Value"));
 			Call(amount, "OnLostFocus", EventArgs.Empty);
@@ -114,7 +114,7 @@ namespace Ralvanor.Tests
 			Assert.Equal("1", Sent("PortSet", "Value"));
 
 			sent.Clear();
-			PropertyItem row = SelectNode(main, "Expr1", "Expression");
+			PropertyItem row = SelectNode("Expr1", "Expression");
 			Port expr = (Port)row.Tag;
 			row.EditorCtrl.Text = "sin(t";
 			Assert.Equal("t", expr.ToString());
@@ -131,8 +131,7 @@ namespace Ralvanor.Tests
 		[Fact]
 		public void AddingANodeCreatesItAloneOrBetweenTheEndsOfTheSelectedConnection()
 		{
-			MainForm main;
-			DagWin dag = OpenScene(out main);
+			DagWin dag = OpenScene();
 			var blur = new RadMenuItem("Blur", NodeFactory.Instance.NodeTypes.Single(t => t.Type == "Blur"));
 			Call(dag, "addNodeItem_Click", blur, EventArgs.Empty);
 			Assert.Equal("NodeCreate", Assert.Single(sent).Name);

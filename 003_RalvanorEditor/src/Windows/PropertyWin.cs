@@ -25,12 +25,20 @@ namespace Ralvanor.Editor.Windows
 		internal void SelectObject(Scene scene, object obj)
 		{
 			portsWin.SelectNode(scene, obj as Node);
+			if (m_Scene != null)
+				m_Scene.SceneUpdated -= ShowScene;
 			m_Scene = obj as Scene;
 			portsWin.Visible = m_Scene == null;
 			sceneCtrl.Visible = m_Scene != null;
 			if (m_Scene == null)
 				return;
+			// The rows are built again when the engine's reply fills the scene in.
+			m_Scene.SceneUpdated += ShowScene;
+			ShowScene(m_Scene);
+		}
 
+		private void ShowScene(object sender)
+		{
 			// Every edit goes through the scene's setters, which mark it modified.
 			Scene s = m_Scene;
 			sceneCtrl.BeginUpdate();
