@@ -26,7 +26,7 @@ namespace Ralvanor.Editor
 
 		void CloseModifiedSceneDlg_Load(object sender, EventArgs e)
 		{
-			questionLbl.Text = "The scene \"" + Scene.Name + "\" has been modified.\nDo you want to save the changes?";
+			questionLbl.Text = "The scene \"" + (Scene.Name ?? System.IO.Path.GetFileNameWithoutExtension(Scene.SceneFile)) + "\" has been modified.\nDo you want to save the changes?";
 		}
 
 		void CloseModifiedSceneDlg_FormClosing(object sender, FormClosingEventArgs e)
