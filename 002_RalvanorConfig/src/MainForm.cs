@@ -77,28 +77,12 @@ namespace Ralvanor.Config
             tabs.Items.Add(item);
         }
 
-        void pagesTS_TabSelected(object sender, TabEventArgs args)
-        {
-            foreach (Control page in ((TabItem)args.TabItem).ContentPanel.Controls)
-            {
-                var tabs = page.Controls.Count > 0 ? page.Controls[0] as RadTabStrip : null;
-                if (tabs != null)
-                    ActivateTab((TabItem)tabs.SelectedTab);
-                else if (page is TabBaseCtrl)
-                    ((TabBaseCtrl)page).TabActivated(page);
-            }
-        }
-
+        /// <summary>
+        /// A selected page or tab passes the activation on to the controls it shows.
+        /// </summary>
         void tabs_TabSelected(object sender, TabEventArgs args)
         {
-            ActivateTab(args.TabItem as TabItem);
-        }
-
-        void ActivateTab(TabItem tab)
-        {
-            if (tab == null)
-                return;
-            foreach (Control c in tab.ContentPanel.Controls)
+            foreach (Control c in args.TabItem.ContentPanel.Controls)
                 if (c is TabBaseCtrl)
                     ((TabBaseCtrl)c).TabActivated(c);
         }
@@ -165,7 +149,7 @@ namespace Ralvanor.Config
             // 
             this.pagesTS.Dock = DockStyle.Fill;
             this.pagesTS.Name = "pagesTS";
-            this.pagesTS.TabSelected += new TabEventHandler(this.pagesTS_TabSelected);
+            this.pagesTS.TabSelected += new TabEventHandler(this.tabs_TabSelected);
             // 
             // renderPanel
             // 

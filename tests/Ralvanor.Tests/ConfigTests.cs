@@ -115,12 +115,7 @@ namespace Ralvanor.Tests
             var thread = new System.Threading.Thread(p9m.Run);
             BRIMEREX.Instance.AppPath = null;
             thread.Start(IntPtr.Zero);
-            for (int i = 0; i < 200 && BRIMEREX.Instance.AppPath == null; i++)
-            {
-                System.Threading.Thread.Sleep(50);
-                p9m.SendScript(ScriptEngine.Instance.GetOutputScript());
-                ScriptEngine.Instance.RunScript(p9m.ReceiveScript());
-            }
+            EngineBridgeTests.Pump(p9m, ScriptEngine.Instance, () => BRIMEREX.Instance.AppPath != null);
             p9m.Quit();
             thread.Join(2000);
 

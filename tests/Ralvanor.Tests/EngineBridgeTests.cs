@@ -10,7 +10,7 @@ namespace Ralvanor.Tests
     public class EngineBridgeTests
     {
         // Swaps scripts like MainForm.Tick until done, for at most 10 s.
-        private static void Pump(Plane9Marshal p9m, ScriptEngine se, Func<bool> done)
+        internal static void Pump(Plane9Marshal p9m, ScriptEngine se, Func<bool> done)
         {
             var clock = Stopwatch.StartNew();
             while (!done() && clock.ElapsedMilliseconds < 10000)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using Ralvanor.Editor.Engine;
@@ -21,13 +20,7 @@ namespace Ralvanor.Tests
             var p9m = new Plane9Marshal();
             var thread = new Thread(p9m.Run);
             thread.Start(IntPtr.Zero);
-            var clock = Stopwatch.StartNew();
-            while (reply == null && clock.ElapsedMilliseconds < 10000)
-            {
-                p9m.SendScript(se.GetOutputScript());
-                se.RunScript(p9m.ReceiveScript());
-                Thread.Sleep(50);
-            }
+            EngineBridgeTests.Pump(p9m, se, () => reply != null);
             p9m.Quit();
             thread.Join(2000);
 

@@ -42,7 +42,7 @@ namespace ZennoVio
                 RefreshTargets(action);
         }
 
-        public Action GetAction(object target)
+        private Action GetAction(object target)
         {
             Action action;
             targets.TryGetValue(target, out action);

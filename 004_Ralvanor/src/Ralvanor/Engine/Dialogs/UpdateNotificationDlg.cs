@@ -29,7 +29,7 @@ namespace Ralvanor.Engine.Dialogs
             var label = new Label { Location = new Point(12, 12), Size = new Size(296, 40) };
             label.Text = "Version " + args.Result + " of Ralvanor" + (args.IsEditor ? " Editor" : "") +
                 " is available.\nYou are running version " + args.Version + ".";
-            var okBtn = new Button { Text = "OK", Location = new Point(233, 58), DialogResult = DialogResult.OK };
+            var okBtn = new Button { Text = "OK", Location = new Point(233, 58) };
             okBtn.Click += (s, e) => Close();
             Controls.Add(label);
             Controls.Add(okBtn);
