@@ -46,6 +46,10 @@ public class Plane9Marshal
             lock (m_Lock)
                 m_Output.Append(replies);
         }
+        // Scripts handed in just before Quit still run, so closing never drops work sent before it.
+        lock (m_Lock)
+            foreach (string script in m_Input)
+                m_Ralvanor->RunScript(script);
         CAppTypeWin.Destroy(m_AppWin);
         CRalvanor.Destroy(m_Ralvanor);
         m_AppWin = null;

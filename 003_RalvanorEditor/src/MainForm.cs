@@ -263,6 +263,9 @@ namespace Ralvanor.Editor
 			this.dockManager.DockWindows.DocumentWindows.ForEach((w) => w.Close());
 	        this.dockManager.SaveToXml(this._dockingPath);
 
+			// hand the scenes' last commands (a save answered Yes) to the engine before it quits
+		    m_P9M.SendScript(ScriptEngine.Instance.GetOutputScript());
+
 			// cleanup p9 engine
 		    m_P9M.Quit();
 

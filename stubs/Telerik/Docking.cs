@@ -249,6 +249,7 @@ namespace Telerik.WinControls.UI.Docking
     public class DocumentContainer : SplitPanel
     {
         internal readonly TabControl Tabs = new TabControl { Dock = DockStyle.Fill };
+        internal bool Switching;
         readonly Label close = new Label { Text = "x", Size = new Size(16, 16), TextAlign = ContentAlignment.MiddleCenter, BorderStyle = BorderStyle.FixedSingle };
 
         public DocumentContainer()
@@ -256,7 +257,7 @@ namespace Telerik.WinControls.UI.Docking
             Controls.Add(close);
             Controls.Add(Tabs);
             close.Click += (s, e) => DocumentOf(Tabs.SelectedTab)?.Close();
-            Tabs.SelectedIndexChanged += (s, e) => { if (Manager != null) Manager.ActiveWindow = DocumentOf(Tabs.SelectedTab); };
+            Tabs.SelectedIndexChanged += (s, e) => { if (Manager != null && !Switching) Manager.ActiveWindow = DocumentOf(Tabs.SelectedTab); };
             Tabs.MouseUp += (s, e) =>
             {
                 for (int i = 0; e.Button == MouseButtons.Middle && i < Tabs.TabCount; i++)
@@ -325,6 +326,14 @@ namespace Telerik.WinControls.UI.Docking
             page.Controls.Add(window);
             TabControl tabs = MainDocumentContainer.Tabs;
             tabs.TabPages.Insert(DocumentManager.DocumentInsertOrder == DockWindowInsertOrder.InFront ? 0 : tabs.TabCount, page);
+            if (tabs.SelectedTab == page && tabs.TabCount > 1)
+            {
+                // Mono reports a page inserted at the selected index as selected without showing it:
+                // select another tab and back, without that step activating the other document.
+                MainDocumentContainer.Switching = true;
+                tabs.SelectedIndex = tabs.SelectedIndex == 0 ? 1 : 0;
+                MainDocumentContainer.Switching = false;
+            }
             ActiveWindow = window;
         }
 

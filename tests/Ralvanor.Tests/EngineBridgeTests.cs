@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Threading;
 using Ralvanor.Engine;
 using Xunit;
@@ -22,7 +23,7 @@ namespace Ralvanor.Tests
         }
 
         [Fact]
-        public void ConfigComesFirstThenSceneCreateIsAnsweredAndQuitStopsTheThread()
+        public void ConfigComesFirstThenSceneCreateIsAnsweredAndQuitStopsTheThreadAfterTheLastScript()
         {
             var se = new ScriptEngine();
             var seen = new List<string>();
@@ -34,12 +35,22 @@ namespace Ralvanor.Tests
             thread.Start(IntPtr.Zero);
 
             Pump(p9m, se, () => seen.Count >= 2);
+            // As the editor's closing does: a save handed over just before Quit still runs.
+            string file = Path.Combine(Path.GetTempPath(), "ralvanorquit" + Guid.NewGuid().ToString("N") + ".p9s");
+            var save = new Command("SceneSave");
+            save.Set("File", "");
+            save.Set("Name", seen[1].Substring("SceneCreated ".Length));
+            save.Set("DiskFile", file);
+            se.AddCmd(save);
+            p9m.SendScript(se.GetOutputScript());
             p9m.Quit();
 
             Assert.True(thread.Join(2000));
             Assert.Equal(2, seen.Count);
             Assert.Equal("Config", seen[0]);
             Assert.StartsWith("SceneCreated ", seen[1]);
+            Assert.True(File.Exists(file));
+            File.Delete(file);
         }
 
         [Fact]
