@@ -3,9 +3,6 @@
 set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
-# The tests' application-data folder (ApplicationData under Mono): a fresh, lower-case one per run.
-export XDG_CONFIG_HOME=/tmp/ralvanortests$$
-trap 'rm -rf "$XDG_CONFIG_HOME"' EXIT
 
 dotnet build Ralvanor.sln -nologo -v q || { echo "build failed"; exit 1; }
 

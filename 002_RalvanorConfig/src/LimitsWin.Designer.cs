@@ -37,6 +37,7 @@ namespace Ralvanor.Config
             this.okBtn.Location = new Point(288, 112);
             this.okBtn.Name = "okBtn";
             this.okBtn.Size = new Size(80, 24);
+            this.okBtn.TabIndex = 0;
             this.okBtn.Text = "OK";
             // 
             // buyBtn
@@ -44,6 +45,7 @@ namespace Ralvanor.Config
             this.buyBtn.Location = new Point(12, 112);
             this.buyBtn.Name = "buyBtn";
             this.buyBtn.Size = new Size(160, 24);
+            this.buyBtn.TabIndex = 1;
             this.buyBtn.Text = "Become a supporter";
             this.buyBtn.Click += new System.EventHandler(this.buyBtn_Click);
             // 

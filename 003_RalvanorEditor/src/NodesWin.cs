@@ -19,10 +19,23 @@ namespace Ralvanor.Editor
 		{
 			Controls.Add(nodesTV);
 			Controls.Add(descLbl);
-			nodesTV.AfterSelect += (s, e) => descLbl.Text = e.Node.Tag is NodeType ? ((NodeType)e.Node.Tag).Desc : "";
+			nodesTV.AfterSelect += nodesTV_AfterSelect;
 			// The factory subscribes first, so its list is filled when the reply reaches FillNodes.
 			NodeFactory factory = NodeFactory.Instance;
-			ScriptEngine.Instance.CmdNodeTypes += (s, e) => FillNodes();
+			ScriptEngine.Instance.CmdNodeTypes += Instance_CmdNodeTypes;
+		}
+
+		private void nodesTV_AfterSelect(object sender, TreeViewEventArgs e)
+		{
+			if (e.Node.Tag is NodeType)
+				descLbl.Text = ((NodeType)e.Node.Tag).Desc;
+			else
+				descLbl.Text = "";
+		}
+
+		private void Instance_CmdNodeTypes(object sender, CmdEventArgs e)
+		{
+			FillNodes();
 		}
 
 		private void FillNodes()

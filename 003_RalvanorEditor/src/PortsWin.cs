@@ -507,7 +507,18 @@ namespace Ralvanor.Editor
             var port = tb.Tag as Port;
             // Nothing is sent when the text already equals the port value, unless a number out of
             // its range is left and must be clamped below.
-            if (port.ToString() == tb.Text && !(mustBeValid && (port is PortFloat f && (f.Value < f.Min || f.Value > f.Max) || port is PortInt n && (n.Value < n.Min || n.Value > n.Max))))
+            bool outOfRange = false;
+            if (mustBeValid && port is PortFloat)
+            {
+                var pf = (PortFloat)port;
+                outOfRange = pf.Value < pf.Min || pf.Value > pf.Max;
+            }
+            else if (mustBeValid && port is PortInt)
+            {
+                var pi = (PortInt)port;
+                outOfRange = pi.Value < pi.Min || pi.Value > pi.Max;
+            }
+            if (port.ToString() == tb.Text && !outOfRange)
             {
                 return;
             }

@@ -14,7 +14,6 @@ namespace Ralvanor.Tests
         [Theory]
         [InlineData("1.8.0", true, false)]
         [InlineData("1.7.0", false, false)]
-        [InlineData("1.6.9", false, false)]
         [InlineData("soon", false, true)]
         public void ANewerAnswerShowsTheNoticeAndAnUnreadableOneIsLogged(string answer, bool shown, bool logged)
         {

@@ -18,8 +18,8 @@ namespace Ralvanor.Editor.Ctrls
 			Height = 22;
 			Controls.Add(colorTB);
 			Controls.Add(pickBtn);
-			colorTB.TextChanged += (s, e) => { pickBtn.BackColor = ToColor(SelectedColor); OnTextChanged(e); };
-			colorTB.LostFocus += (s, e) => OnLostFocus(e);
+			colorTB.TextChanged += colorTB_TextChanged;
+			colorTB.LostFocus += colorTB_LostFocus;
 			pickBtn.Click += pickBtn_Click;
 		}
 
@@ -31,6 +31,17 @@ namespace Ralvanor.Editor.Ctrls
 		{
 			Func<float, int> b = v => (int)Math.Round(Math.Max(0f, Math.Min(1f, v)) * 255);
 			return Color.FromArgb(b(c.R), b(c.G), b(c.B));
+		}
+
+		private void colorTB_TextChanged(object sender, EventArgs e)
+		{
+			pickBtn.BackColor = ToColor(SelectedColor);
+			OnTextChanged(e);
+		}
+
+		private void colorTB_LostFocus(object sender, EventArgs e)
+		{
+			OnLostFocus(e);
 		}
 
 		private void pickBtn_Click(object sender, EventArgs e)

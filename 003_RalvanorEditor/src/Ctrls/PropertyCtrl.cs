@@ -22,7 +22,12 @@ namespace Ralvanor.Editor.Ctrls
 		{
 			Controls.Add(rowsPanel);
 			Controls.Add(descLbl);
-			rowsPanel.Resize += (s, e) => PlaceRows();
+			rowsPanel.Resize += rowsPanel_Resize;
+		}
+
+		private void rowsPanel_Resize(object sender, EventArgs e)
+		{
+			PlaceRows();
 		}
 
 		public void AddProperty(PropertyItem item)

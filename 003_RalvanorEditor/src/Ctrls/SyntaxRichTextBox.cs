@@ -59,7 +59,12 @@ namespace Ralvanor.Editor.Ctrls
 
         public bool CanRedo => mRedoStack.Count > 0;
 
-        public void EmptyUndoBuffer() { mUndoList.Clear(); mRedoStack.Clear(); mLastInfo = new UndoRedoInfo("", 0); }
+        public void EmptyUndoBuffer()
+        {
+            mUndoList.Clear();
+            mRedoStack.Clear();
+            mLastInfo = new UndoRedoInfo("", 0);
+        }
 
         void LimitUndo()
         {

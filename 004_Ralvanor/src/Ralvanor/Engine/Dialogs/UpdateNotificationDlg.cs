@@ -30,10 +30,15 @@ namespace Ralvanor.Engine.Dialogs
             label.Text = "Version " + args.Result + " of Ralvanor" + (args.IsEditor ? " Editor" : "") +
                 " is available.\nYou are running version " + args.Version + ".";
             var okBtn = new Button { Text = "OK", Location = new Point(233, 58) };
-            okBtn.Click += (s, e) => Close();
+            okBtn.Click += okBtn_Click;
             Controls.Add(label);
             Controls.Add(okBtn);
             AcceptButton = okBtn;
+        }
+
+        private void okBtn_Click(object sender, EventArgs e)
+        {
+            Close();
         }
 
         public static Task StartUpdateCheck(Form parent, bool isEditor, string version)
