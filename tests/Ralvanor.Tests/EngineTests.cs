@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Xml;
 using Ralvanor.Engine;
 using Xunit;
@@ -55,6 +57,18 @@ namespace Ralvanor.Tests
             Assert.Throws<FormatException>(() => cmd.GetBool("C"));
             Assert.Throws<KeyNotFoundException>(() => cmd.GetInt("Missing"));
             Assert.Throws<FormatException>(() => cmd.GetInt("C"));
+
+            cmd.Set("Min", "0.5 -1.25");
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(new[] { 0.5f, -1.25f }, cmd.GetFloatArray("Min"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

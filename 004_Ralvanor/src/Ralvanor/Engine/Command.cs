@@ -152,10 +152,9 @@ namespace Ralvanor.Engine
             var vals = new float[nums.Length];
             for (int i = 0; i < nums.Length; i++)
             {
-                // Parsed with the current culture, unlike GetFloat, so a value written by
-                // Set(float) as "1.5" can fail or misread under a comma-decimal locale. Two spaces
-                // in a row yield an empty piece and throw.
-                vals[i] = float.Parse(nums[i]);
+                // Parsed invariantly, like GetFloat. Two spaces in a row yield an empty piece and
+                // throw.
+                vals[i] = float.Parse(nums[i], CultureInfo.InvariantCulture.NumberFormat);
             }
 
             return vals;
