@@ -25,6 +25,8 @@ namespace Ralvanor.Config
         {
             if (disposing && (components != null))
                 components.Dispose();
+            if (disposing)
+                BRIMEREX.Instance.Cfg.ConfigUpdated -= new SignalEvent(Cfg_ConfigUpdated);
             base.Dispose(disposing);
         }
 

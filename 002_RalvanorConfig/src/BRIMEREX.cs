@@ -48,6 +48,8 @@ namespace Ralvanor.Config
         void Load()
         {
             Projects.Clear();
+            SceneFiles.Clear();
+            ScenesStandaloneNum = ScenesBackgroundNum = ScenesForegroundNum = ScenesPostProcessingNum = 0;
             // User scenes are scanned before installed ones, so they come first in SceneFiles.
             // Only installed ones are read-only.
             GetScenes(UserPath + @"scenes", false);

@@ -19,6 +19,11 @@ namespace Ralvanor.Config {
         {
             if (disposing && (components != null))
                 components.Dispose();
+            if (disposing)
+            {
+                BRIMEREX.Instance.Cfg.ConfigUpdated -= new SignalEvent(Cfg_ConfigUpdated);
+                ScriptEngine.Instance.CmdRenderInfo -= new CommandEvent(Instance_CmdRenderInfo);
+            }
             base.Dispose(disposing);
         }
 

@@ -4,7 +4,6 @@ using System.Xml;
 using Ralvanor.Engine;
 using System.IO;
 using System.Windows.Forms;
-using Ralvanor.Common;
 
 namespace Ralvanor.Config
 {
@@ -16,7 +15,7 @@ namespace Ralvanor.Config
 
         internal List<Scene> Scenes = new List<Scene>();
 
-        internal void Load(string file)
+        internal bool Load(string file)
         {
             var xml = new XmlDocument();
 
@@ -28,8 +27,11 @@ namespace Ralvanor.Config
             }
             catch (Exception e)
             {
+                Scenes.Clear();
                 Log.Error(string.Format("Failed to load scene \"{0}\". {1}", file, e.Message));
+                return false;
             }
+            return true;
         }
 
         internal void Load(string file, XmlDocument xml)
@@ -61,7 +63,7 @@ namespace Ralvanor.Config
                     if (xmlItem["Description"] != null)
                         description = xmlItem["Description"].InnerText;
 
-                    var si = new Scene(P9.Instance.ExpandPath(filename), xmlItem.Attributes["Name"].Value, description);
+                    var si = new Scene(BRIMEREX.Instance.ExpandPath(filename), xmlItem.Attributes["Name"].Value) { Description = description };
                     
                     Scenes.Add(si);
                 }

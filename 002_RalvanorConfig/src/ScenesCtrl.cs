@@ -206,9 +206,9 @@ namespace Ralvanor.Config
             if (sceneType == SceneType.Standalone)
                 tscenes = scenesLeftToPlace.Where(ts =>
                     (Misc.CheckSceneType(ts.SceneType, sceneType) || ts.SceneType == SceneType.None) &&
-                    !Misc.CheckSceneType(ts.SceneType, SceneType.Hidden) && ts.File.StartsWith(rootDir)).ToList();
+                    !Misc.CheckSceneType(ts.SceneType, SceneType.Hidden) && ts.File.StartsWith(rootDir + Path.DirectorySeparatorChar)).ToList();
             else
-                tscenes = scenesLeftToPlace.Where(ts => Misc.CheckSceneType(ts.SceneType, sceneType) && !Misc.CheckSceneType(ts.SceneType, SceneType.Hidden) && ts.File.StartsWith(rootDir)).ToList();
+                tscenes = scenesLeftToPlace.Where(ts => Misc.CheckSceneType(ts.SceneType, sceneType) && !Misc.CheckSceneType(ts.SceneType, SceneType.Hidden) && ts.File.StartsWith(rootDir + Path.DirectorySeparatorChar)).ToList();
             foreach (var s in tscenes)
             {
                 // The recursive call for a sub-folder removes scenes from the shared list, so a
@@ -463,6 +463,7 @@ namespace Ralvanor.Config
             {
                 var lim = new LimitsWin();
                 lim.ShowDialog(this);
+                lim.Dispose();
                 return;
             }
 
@@ -524,6 +525,11 @@ namespace Ralvanor.Config
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                BRIMEREX.Instance.ScenesUpdated -= Instance_ScenesUpdated;
+                BRIMEREX.Instance.Cfg.ConfigUpdated -= Cfg_ConfigUpdated;
+            }
             base.Dispose(disposing);
         }
 
@@ -534,6 +540,7 @@ namespace Ralvanor.Config
             p.Project = projectsCB.SelectedValue as Project;
             if(p.Project!=null)
                 p.ShowDialog(this);
+            p.Dispose();
         }
 
         private void sceneTabs_TabSelected(object sender, TabEventArgs args)
@@ -586,6 +593,7 @@ namespace Ralvanor.Config
             var process=Process.Start(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Ralvanor.exe"), "-f \"" + scene.File + "\" \"" + scene.Name.Replace("\"", "\\\"") + "\"");
 
             process.WaitForExit();
+            process.Dispose();
 
             scenesTV_Click(null, null);
         }

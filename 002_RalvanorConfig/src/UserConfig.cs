@@ -116,8 +116,6 @@ namespace Ralvanor.Config
 			}
 			catch( Exception ex )
 			{
-				ScreensaverCfg.Project	= null;
-				MusicCfg.Project		= null;
 				Log.Error( "Failed to save config. " + ex );
 				RadMessageBox.Show("Failed to save the configuration\nError: " + ex.Message, "Error", MessageBoxButtons.OK, RadMessageIcon.Error );
 			}

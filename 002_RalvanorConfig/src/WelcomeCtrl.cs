@@ -83,6 +83,8 @@ namespace Ralvanor.Config
 		{
 			if( disposing && components != null )
 				components.Dispose();
+			if( disposing )
+				BRIMEREX.Instance.Cfg.ConfigUpdated	-= Cfg_ConfigUpdated;
 			base.Dispose( disposing );
 		}
 	}

@@ -64,9 +64,6 @@ namespace Ralvanor.Tests
         /// </summary>
         void LoadConfig(string user = null)
         {
-            var b = BRIMEREX.Instance;
-            b.SceneFiles.Clear();
-            b.ScenesStandaloneNum = b.ScenesBackgroundNum = b.ScenesForegroundNum = b.ScenesPostProcessingNum = 0;
             ScriptEngine.Instance.RunScript("<p9p><Config AppPath=\"" + app + "\" UserPath=\"" + (user ?? UserDir) + "\" CaptureSound=\"0\" LockFPS=\"0\"/></p9p>");
         }
 
@@ -137,6 +134,7 @@ namespace Ralvanor.Tests
             WriteDefaultProject("a");
 
             LoadConfig(user);
+            LoadConfig(user);
 
             var b = BRIMEREX.Instance;
             Assert.Equal("mine", b.SceneFiles[0].Name);
@@ -199,6 +197,11 @@ namespace Ralvanor.Tests
             Assert.Equal(2, b.Projects.Count);
             Assert.Equal(Path.Combine(app, "scenes", "a.p9s"), b.Projects.Single(p => !p.ReadOnly).Scenes.Single().File);
             Assert.DoesNotContain("Transitions", File.ReadAllText(Path.Combine(app, "projects", "screensaver.p9p")));
+
+            File.Delete(Path.Combine(UserDir, "config.xml"));
+            Directory.CreateDirectory(Path.Combine(UserDir, "config.xml"));
+            Assert.Single(WithDialogsClosed(b.Save));
+            Assert.Equal(userProject.Filename, cfg.ScreensaverCfg.Project);
         }
 
         [Fact]
@@ -344,6 +347,14 @@ namespace Ralvanor.Tests
             Assert.True(cfg.MusicCfg.MonitorConfigs["screen1"].LeaveBlack);
             Assert.Empty(cfg.ScreensaverCfg.MonitorConfigs);
             Assert.False(cfg.CheckForNewVersion);
+
+            options.Dispose();
+            render.Dispose();
+            cfg.MusicCfg.MinSceneTime = 20;
+            LoadConfig();
+            ScriptEngine.Instance.RunScript("<p9p><RenderInfo/></p9p>");
+            Assert.Equal(12, Field<RadSpinEditor>(options, "minSceneTimeSE").Value);
+            Assert.Single(Field<RadTabStrip>(render, "monitorsTS").Items);
         }
     }
 }

@@ -124,6 +124,10 @@ namespace Ralvanor.Config.Ctrls
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                BRIMEREX.Instance.Cfg.ConfigUpdated -= new Ralvanor.Engine.SignalEvent(Cfg_ConfigUpdated);
+            }
             base.Dispose(disposing);
         }
 
