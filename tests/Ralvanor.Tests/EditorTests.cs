@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -167,6 +168,15 @@ namespace Ralvanor.Tests
 			Assert.Equal("c:\\t\\renamed.p9s", scene.SceneFile);
 			Assert.Equal("renamed", scene.Name);
 			Assert.False(scene.IsModified);
+		}
+
+		[Fact]
+		public void ANewSceneTakesItsSummaryFromTheEngineAndStaysUnmodified()
+		{
+			var dag = new DagWin(null, "", "Scene1");
+			Reply("<Scene File='' Name='Scene1' Author='me' Desc='from a template' WarmupTime='2.5' SceneType='8' Created='' LastModified='' Version='1'><Nodes/><Connections/></Scene>");
+			Assert.False(dag.m_Scene.IsModified);
+			Assert.Equal("me from a template 2.5 8", dag.m_Scene.Author + " " + dag.m_Scene.Description + " " + dag.m_Scene.WarmupTime.ToString(CultureInfo.InvariantCulture) + " " + (int)dag.m_Scene.SceneType);
 		}
 	}
 }

@@ -60,7 +60,8 @@ namespace Ralvanor.Editor.Engine
 		public Scene(string filename, string name)
 		{
 			SceneFile = filename;
-			Name = name; 
+			// Set directly, so the scene starts unmodified and CmdScene takes its summary.
+			_name = name; 
 			
 			// The engine events are shared by every scene, so handlers that update state first
 			// check the command's File or Name against this scene.
