@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -395,7 +396,7 @@ namespace Ralvanor.Editor
                 PortFloat pf = (PortFloat)port;
                 float f = m_StartValueFloat + dist * pf.Step * step;
                 f = Math.Max(Math.Min(f, pf.Max), pf.Min);
-                port.FromString(f.ToString());
+                port.FromString(f.ToString(CultureInfo.InvariantCulture));
                 prop.Value = port.ToString();
                 Program.MainWin.NodeChanged(m_Node, port, false);
             }
@@ -564,18 +565,18 @@ namespace Ralvanor.Editor
                 {
                     var pf = (PortFloat)port;
                     float val;
-                    if (float.TryParse(tb.Text, out val))
+                    if (float.TryParse(tb.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val))
                     {
                         // Setting Text raises TextChanged, which comes back here with mustBeValid
                         // false. Text that cannot be parsed becomes max(0, Min): Min -5 gives "0",
                         // Min 2 gives "2".
                         if (val < pf.Min)
-                            tb.Text = pf.Min.ToString();
+                            tb.Text = pf.Min.ToString(CultureInfo.InvariantCulture);
                         else if (val > pf.Max)
-                            tb.Text = pf.Max.ToString();
+                            tb.Text = pf.Max.ToString(CultureInfo.InvariantCulture);
                     }
                     else
-                        tb.Text = (Math.Max(0.0f, pf.Min)).ToString();
+                        tb.Text = (Math.Max(0.0f, pf.Min)).ToString(CultureInfo.InvariantCulture);
                 }
                 else if (port is PortInt)
                 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Ralvanor.Editor;
 using Ralvanor.Editor.Ctrls;
@@ -23,7 +24,8 @@ namespace Ralvanor.Tests
 		{
 			var factory = NodeFactory.Instance;
 			Reply("<NodeTypes><NodeType Type='Screen' Desc='' Group='1'><InPorts><Port Type='Render' Name='Render' Desc='' Input='1'/></InPorts><OutPorts/></NodeType>" +
-				"<NodeType Type='Blur' Desc='' Group='2'><InPorts><Port Type='Render' Name='In' Desc='' Input='1'/><Port Type='Float' Name='Amount' Desc='' Input='1' Min='0' Max='1' Step='0.1'/></InPorts>" +
+				"<NodeType Type='Blur' Desc='' Group='2'><InPorts><Port Type='Render' Name='In' Desc='' Input='1'/><Port Type='Float' Name='Amount' Desc='' Input='1' Min='0' Max='1' Step='0.1'/>" +
+				"<Port Type='Color' Name='Tint' Desc='' Input='1' Min='0 0 0 0' Max='1 1 1 1'/></InPorts>" +
 				"<OutPorts><Port Type='Render' Name='Out' Desc='' Input='0'/></OutPorts></NodeType>" +
 				"<NodeType Type='Expression' Desc='' Group='6'><InPorts><Port Type='String' Name='Expression' Desc='' Input='1'/></InPorts>" +
 				"<OutPorts><Port Type='Float' Name='Out' Desc='' Input='0' Min='0' Max='1' Step='0.1'/></OutPorts></NodeType></NodeTypes>");
@@ -177,6 +179,25 @@ namespace Ralvanor.Tests
 			Reply("<Scene File='' Name='Scene1' Author='me' Desc='from a template' WarmupTime='2.5' SceneType='8' Created='' LastModified='' Version='1'><Nodes/><Connections/></Scene>");
 			Assert.False(dag.m_Scene.IsModified);
 			Assert.Equal("me from a template 2.5 8", dag.m_Scene.Author + " " + dag.m_Scene.Description + " " + dag.m_Scene.WarmupTime.ToString(CultureInfo.InvariantCulture) + " " + (int)dag.m_Scene.SceneType);
+		}
+
+		[Fact]
+		public void PortsKeepDotDecimalsUnderACommaCultureAndAColourTakesATrailingSpace()
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				OpenScene();
+				Assert.Equal("0.5", SelectNode("Blur1", "Amount").EditorCtrl.Text);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
+			SelectNode("Blur1", "Tint").EditorCtrl.Text = "1 0.5 0 1 ";
+			Assert.Equal("Blur1.Tint", Sent("PortSet", "Name"));
+			Assert.Equal("1 0.5 0 1", Sent("PortSet", "Value"));
 		}
 	}
 }

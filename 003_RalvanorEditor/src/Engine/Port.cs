@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Diagnostics;
+using System.Globalization;
 
 using Ralvanor.Engine;
 
@@ -187,13 +188,13 @@ namespace Ralvanor.Editor.Engine
 		}
 		public override string ToString()
 		{
-			return Value.ToString();
+			return Value.ToString(CultureInfo.InvariantCulture);
 		}
 		internal override void FromString(string v)
 		{
-			// On failed parse, TryParse writes 0 into Value rather than leaving the old value. The
-			// current culture's number format applies.
-			float.TryParse(v, out Value);
+			// On failed parse, TryParse writes 0 into Value rather than leaving the old value.
+			// Values use the dot as in scene files and the engine protocol, whatever the culture.
+			float.TryParse(v, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out Value);
 		}
 	}
 
@@ -422,9 +423,9 @@ namespace Ralvanor.Editor.Engine
 		internal override void FromString(string v)
 		{
 			string[] s = v.Split(' ');
-			// Loops over every part, so more than 4 space-separated parts throws. Fewer parts
-			// update only the leading channels.
-			for (int i = 0; i < s.Length; i++)
+			// Parts past the fourth, such as the empty one after a trailing space, are ignored.
+			// Fewer parts update only the leading channels.
+			for (int i = 0; i < Math.Min(4, s.Length); i++)
 			{
 				Values[i].FromString(s[i]);
 			}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using System.IO;
 using Ralvanor.Engine;
@@ -323,27 +324,29 @@ namespace Ralvanor.Editor.Engine
 		}
 
 		/// <summary>
-		/// Reads space-separated "r g b a". Missing or unparsable parts stay 0, e.g. "1 0.5" gives
-		/// R=1, G=0.5, B=0 and A=0.
+		/// Reads space-separated "r g b a" with dot decimals, as a colour port writes it. Missing or
+		/// unparsable parts stay 0, e.g. "1 0.5" gives R=1, G=0.5, B=0 and A=0.
 		/// </summary>
 		public static RGBA Parse(string v)
 		{
 			string[] parts = v.Split(new char[]{' '});
 			RGBA color = new RGBA();
+			NumberStyles ns = NumberStyles.Float | NumberStyles.AllowThousands;
 			if (parts.Length >= 1)
-				float.TryParse(parts[0], out color.R);
+				float.TryParse(parts[0], ns, CultureInfo.InvariantCulture, out color.R);
 			if (parts.Length >= 2)
-				float.TryParse(parts[1], out color.G);
+				float.TryParse(parts[1], ns, CultureInfo.InvariantCulture, out color.G);
 			if (parts.Length >= 3)
-				float.TryParse(parts[2], out color.B);
+				float.TryParse(parts[2], ns, CultureInfo.InvariantCulture, out color.B);
 			if (parts.Length >= 4)
-				float.TryParse(parts[3], out color.A);
+				float.TryParse(parts[3], ns, CultureInfo.InvariantCulture, out color.A);
 			return color;
 		}
 
 		public override string ToString()
 		{
-			return R.ToString() + " " + G.ToString() + " " + B.ToString() + " " + A.ToString();
+			CultureInfo ci = CultureInfo.InvariantCulture;
+			return R.ToString(ci) + " " + G.ToString(ci) + " " + B.ToString(ci) + " " + A.ToString(ci);
 		}
 	}
 
