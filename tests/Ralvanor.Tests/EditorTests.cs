@@ -199,5 +199,24 @@ namespace Ralvanor.Tests
 			Assert.Equal("Blur1.Tint", Sent("PortSet", "Name"));
 			Assert.Equal("1 0.5 0 1", Sent("PortSet", "Value"));
 		}
+
+		[Fact]
+		public void CodeBoxUndoesToARedoneStateAndGeneratesIntoAnEmptyMarkedLine()
+		{
+			OpenScene();
+			var tb = (SyntaxRichTextBox)SelectNode("Expr1", "Expression").EditorCtrl;
+			tb.Text = "a";
+			tb.Text = "ab";
+			tb.Undo();
+			tb.Redo();
+			tb.Text = "abc";
+			tb.Undo();
+			Assert.Equal("ab", tb.Text);
+
+			tb.Text = "*START*\n\n*END*";
+			Call(tb, "OnKeyDown", new KeyEventArgs(Keys.G | Keys.Control));
+			Assert.StartsWith("uv.x=", tb.Lines[1]);
+			Assert.Equal("*END*", tb.Lines[2]);
+		}
 	}
 }

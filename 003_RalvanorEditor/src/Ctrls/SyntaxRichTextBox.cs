@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace Ralvanor.Editor.Ctrls
@@ -105,6 +106,8 @@ namespace Ralvanor.Editor.Ctrls
             Text = state.Text;
             SelectionStart = state.CursorLocation;
             ScrollToCaret();
+            // As in Undo, the restored state is the baseline for the next edit.
+            mLastInfo = state;
             ProcessAllLines();
             mIsUndo = false;
         }
@@ -197,10 +200,12 @@ namespace Ralvanor.Editor.Ctrls
                 var replacement = isDist ? "r = " + RandomDistanceFunction(random, 0) + ";" :
                     "uv.x=" + RandomTextureFunction(random, 0) + ";uv.y=" + RandomTextureFunction(random, 0) + ";";
 
-                // String.Replace swaps every occurrence of that line's text in the whole document,
-                // so the line after the marker should be unique. Assigning Text goes through
-                // OnTextChanged, which makes this replacement an undo step.
-                Text = Text.Replace(Lines[startLine], replacement);
+                // Only the line after the marker is swapped, even when it is empty or its text
+                // also appears elsewhere. Assigning Text goes through OnTextChanged, which makes
+                // this replacement an undo step.
+                string[] lines = Lines;
+                lines[startLine] = replacement;
+                Text = string.Join("\n", lines);
                 ProcessAllLines();
             }
 
@@ -247,9 +252,9 @@ namespace Ralvanor.Editor.Ctrls
                     // A two-term result looks like "cos(abs(r)+abs(p.x))*cos(abs(a)-abs(p.y))".
                     case RandFunction.Cos: fullOp += "cos(" + RandomTextureFunction(rand, depth + 1) + ")"; break;
                     case RandFunction.Sin: fullOp += "sin(" + RandomTextureFunction(rand, depth + 1) + ")"; break;
-                    // "#.##" drops the leading zero and keeps at most two decimals, so 0.5 becomes
-                    // ".5".
-                    case RandFunction.Smoothstep: fullOp += "smoothstep(" + RandomTextureFunction(rand, depth + 1) + ", 0.0, " + rand.NextDouble().ToString("#.##") + ")"; break;
+                    // "#.0#" drops the leading zero and keeps one or two decimals, always with a
+                    // dot, so 0.5 becomes ".5" and 0.001 becomes ".0".
+                    case RandFunction.Smoothstep: fullOp += "smoothstep(" + RandomTextureFunction(rand, depth + 1) + ", 0.0, " + rand.NextDouble().ToString("#.0#", CultureInfo.InvariantCulture) + ")"; break;
                     case RandFunction.Abs: fullOp += "abs(" + RandomTextureFunction(rand, depth + 1) + ")"; break;
                 }
                 if (n < nNodes - 1)
@@ -283,7 +288,7 @@ namespace Ralvanor.Editor.Ctrls
                 {
                     case RandFunction.Cos: fullOp += "cos(" + RandomDistanceFunction(rand, depth + 1) + ")"; break;
                     case RandFunction.Sin: fullOp += "sin(" + RandomDistanceFunction(rand, depth + 1) + ")"; break;
-                    case RandFunction.Smoothstep: fullOp += "smoothstep(" + RandomDistanceFunction(rand, depth + 1) + ", 0.0, " + rand.NextDouble().ToString("#.##") + ")"; break;
+                    case RandFunction.Smoothstep: fullOp += "smoothstep(" + RandomDistanceFunction(rand, depth + 1) + ", 0.0, " + rand.NextDouble().ToString("#.0#", CultureInfo.InvariantCulture) + ")"; break;
                     case RandFunction.Abs: fullOp += "abs(" + RandomDistanceFunction(rand, depth + 1) + ")"; break;
                 }
                 // The separator goes only between terms, so a two-term result has the form
