@@ -71,6 +71,27 @@ namespace Ralvanor.Editor
                 if (oldFile != newPath && !Directory.Exists(newPath))
                 {
                     Directory.Move(oldFile, newPath);
+                    // The folder's node and every node below it hold paths in the old directory; an
+                    // open scene among them is moved along as for a renamed scene file.
+                    Action<RadTreeNode> retag = null;
+                    retag = n =>
+                    {
+                        string tag = newPath + ((string)n.Tag).Substring(oldFile.Length);
+                        DagWin dd = Program.MainWin.FindDocument((string)n.Tag);
+                        if (dd != null)
+                        {
+                            dd.m_Scene.SceneFile = tag;
+                            Command cmd = new Command("SceneUpdate");
+                            cmd.Set("File", (string)n.Tag);
+                            cmd.Set("NewFile", tag);
+                            cmd.Set("NewName", n.Text);
+                            ScriptEngine.Instance.AddCmd(cmd);
+                        }
+                        n.Tag = tag;
+                        foreach (RadTreeNode c in n.Nodes)
+                            retag(c);
+                    };
+                    retag(node);
                 }
             }
             // Renaming a scene file

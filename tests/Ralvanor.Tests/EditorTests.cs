@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -217,6 +218,26 @@ namespace Ralvanor.Tests
 			Call(tb, "OnKeyDown", new KeyEventArgs(Keys.G | Keys.Control));
 			Assert.StartsWith("uv.x=", tb.Lines[1]);
 			Assert.Equal("*END*", tb.Lines[2]);
+		}
+
+		[Fact]
+		public void RenamingAFolderInTheExplorerKeepsItsScenesReachable()
+		{
+			var explorer = Find<ExplorerWin>(main = new MainForm()).Single();
+			Directory.CreateDirectory(Path.Combine(Utils.UserScenesDir, "folder"));
+			System.IO.File.WriteAllText(Path.Combine(Utils.UserScenesDir, "folder", "inner.p9s"), "");
+			RadTreeView tree = Find<RadTreeView>(explorer).Single();
+			Call(explorer, "AddScenes", tree.Nodes, "User scenes", Utils.UserScenesDir);
+			RadTreeNode folder = tree.Nodes.First().Nodes.Single(n => n.Text == "folder");
+			main.ShowScene((string)folder.Nodes.Single().Tag);
+			folder.Text = "renamed";
+			Call(explorer, "treeView_Edited", folder, EventArgs.Empty);
+			tree.SelectedNode = tree.Nodes.First().Nodes.Single(n => n.Text == "renamed").Nodes.Single();
+			Assert.True(System.IO.File.Exists(explorer.SelectedScene));
+			Assert.EndsWith("inner.p9s", explorer.SelectedScene);
+			// The open scene moves along, in the editor and in the engine.
+			Assert.NotNull(main.FindDocument(explorer.SelectedScene));
+			Assert.Equal(explorer.SelectedScene, Sent("SceneUpdate", "NewFile"));
 		}
 	}
 }
