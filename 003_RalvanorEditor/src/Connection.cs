@@ -81,9 +81,12 @@ namespace Ralvanor.Editor
 			r1.Inflate(3, 3);
 			r2.Inflate(3, 3);
 
-			// Quick reject outside the box spanning both ends plus the 3px margin.
+			// Quick reject outside the box spanning both ends plus the 3px margin; for a level link
+			// that box is the whole widened segment.
 			if (!RectangleF.Union(r1, r2).Contains(p))
 				return false;
+			if (p1.Y == p2.Y)
+				return true;
 
 			// The point must lie between two lines joining opposite corners of the end squares.
 			if (p1.Y < p2.Y)

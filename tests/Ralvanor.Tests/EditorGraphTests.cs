@@ -112,6 +112,17 @@ namespace Ralvanor.Tests
 		}
 
 		[Fact]
+		public void ClickOnALevelLinkSelectsIt()
+		{
+			var g = new DragGraph();
+			NodeShape a = new NodeShape(g, NodeFactory.Instance.CreateNode("Sin")), b = new NodeShape(g, NodeFactory.Instance.CreateNode("Sin"));
+			g.AddConnection(new Connector(new Point(0, 50), a), new Connector(new Point(200, 50), b));
+			Point mid = new Point(g.m_Pos.X + 100, g.m_Pos.Y + 51);
+			g.Drag(mid, mid);
+			Assert.IsType<Connection>(g.m_SelectedEntity);
+		}
+
+		[Fact]
 		public void ProjectAsksForTheActiveSceneAfterANodeIsCreated()
 		{
 			var scene = new Scene("c:\\t\\project.p9s", "project");
