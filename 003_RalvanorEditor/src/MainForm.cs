@@ -124,9 +124,13 @@ namespace Ralvanor.Editor
 			{
 				Log.Error("Failed to load docking.xml\n" + ex);
 				RadMessageBox.Show(this, "Unable to initialize docking. Restarting the application");
-				// The layout file is removed so the next start falls back to the default layout.
+				// The layout file is removed so the next start falls back to the default layout. The
+				// closing handler is left out: it would save this layout again and stop an engine
+				// thread that is not started yet.
 				File.Delete(this._dockingPath);
-				this.Close();
+				this.FormClosing -= this.MainForm_FormClosing;
+				Application.Restart();
+				return;
 			}
 
             var se = ScriptEngine.Instance;
