@@ -29,9 +29,10 @@ namespace Ralvanor.Editor.Engine
 					PortsIn.Capacity = c.Children.Count;
 					foreach (Command ci in c.Children)
 					{
-						// An unknown type name makes Enum.Parse throw before the null check. The
-						// check only covers types that the factory does not build.
-						Port p = PortFactory.CreatePort((PortType)Enum.Parse(typeof(PortType), ci.GetString("Type"), true));
+						// A type name that is not a PortType, like one the factory does not build,
+						// gives no port and is logged.
+						PortType pt;
+						Port p = Enum.TryParse(ci.GetString("Type"), true, out pt) ? PortFactory.CreatePort(pt) : null;
 						if (p == null)
 						{
 							Log.Error("Unknown in port type: " + ci.GetString("Type") + " on node type '" + this.Type + "'");
@@ -50,9 +51,10 @@ namespace Ralvanor.Editor.Engine
 					PortsOut.Capacity = c.Children.Count;
 					foreach (Command ci in c.Children)
 					{
-						// Same as for input ports: an unrecognised name throws, and a null result
-						// from the factory is only logged and skipped.
-						Port p = PortFactory.CreatePort((PortType)Enum.Parse(typeof(PortType), ci.GetString("Type"), true));
+						// Same as for input ports: an unrecognised name or a null result from the
+						// factory is only logged and skipped.
+						PortType pt;
+						Port p = Enum.TryParse(ci.GetString("Type"), true, out pt) ? PortFactory.CreatePort(pt) : null;
 						if (p == null)
 						{
 							Log.Error("Unknown out port type: " + ci.GetString("Type") + " on node type '" + this.Type + "'");

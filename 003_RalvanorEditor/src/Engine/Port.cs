@@ -106,7 +106,7 @@ namespace Ralvanor.Editor.Engine
 			foreach (Command c in cmd.Children)
 			{
 				if (c.Name != "Values") continue;
-				ValueNames.Capacity = c.Children.Count;
+				ValueNames.Capacity = ValueNames.Count + c.Children.Count;
 				foreach (Command vc in c.Children)
 				{
 					vn = new ValueName();
