@@ -513,9 +513,12 @@ namespace Ralvanor.Editor
 			if (disposing && (components != null))
 				components.Dispose();
 			// The engine and the scene outlive this window, so their handlers are taken off.
-			ScriptEngine.Instance.CmdSceneUpdated -= new CommandEvent(Instance_CmdSceneUpdated);
-			m_Scene.SceneUpdated -= new SignalEvent(OnSceneUpdated);
-			m_Scene.SceneModifiedChanged -= new SignalEvent(OnSceneModifiedChanged);
+			if (disposing)
+			{
+				ScriptEngine.Instance.CmdSceneUpdated -= new CommandEvent(Instance_CmdSceneUpdated);
+				m_Scene.SceneUpdated -= new SignalEvent(OnSceneUpdated);
+				m_Scene.SceneModifiedChanged -= new SignalEvent(OnSceneModifiedChanged);
+			}
 			base.Dispose(disposing);
 		}
 
