@@ -47,9 +47,8 @@ namespace Ralvanor.Editor.Properties
                     if (config != null)
                     {
                         // Only "0" turns the check off. Any other value, or a missing attribute,
-                        // turns it on. Going through the property sets IsModified again when the
-                        // loaded value differs from the current one.
-                        CheckForNewVersion = config.GetAttribute("CheckForNewVersion") != "0";
+                        // turns it on. The field is set directly, so a loaded value is not a change.
+                        _checkForNewVersion = config.GetAttribute("CheckForNewVersion") != "0";
                     }
                 }
                 catch (Exception e)
