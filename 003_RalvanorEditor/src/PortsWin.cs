@@ -33,6 +33,7 @@ namespace Ralvanor.Editor
         private Point m_MouseMovedDist;
         private int m_StartValueInt;
         private float m_StartValueFloat;
+        private bool m_CursorHidden;
         private bool m_RefreshAllPorts;
         private DateTime _lastNodeUpdate = DateTime.UtcNow;
         private List<PendingCtrlUpdate> _pendingUpdates = new List<PendingCtrlUpdate>();
@@ -341,13 +342,17 @@ namespace Ralvanor.Editor
             }
             sourceLabel.Capture = true;
             Cursor.Hide();
+            m_CursorHidden = true;
             m_MouseStartPos = MousePosition;
             m_MouseMovedDist = new Point(0, 0);
         }
         void cellTB_MouseUp(object sender, MouseEventArgs e)
         {
             ((RadLabel)sender).Capture = false;
-            Cursor.Show();
+            // Only a mouse-down that hid the cursor is balanced here.
+            if (m_CursorHidden)
+                Cursor.Show();
+            m_CursorHidden = false;
         }
         /// <summary>
         /// The cursor is moved back to the start point after every move. So each event's offset
