@@ -46,6 +46,8 @@ namespace Ralvanor.Editor
 				p = new Pen(Color.Red, 2);
 
 			g.DrawBezier(p, From.Point, new Point(From.Point.X + 20, From.Point.Y), new Point(To.Point.X - 20, To.Point.Y), To.Point);
+			if (p != Pens.Black)
+				p.Dispose();
 		}
 
 		public override void Invalidate()

@@ -476,6 +476,7 @@ namespace Ralvanor.Editor
 			{
 				var dlg = new CloseModifiedSceneDlg(){ Scene = m_Scene };
 				DialogResult res = dlg.ShowDialog(this);
+				dlg.Dispose();
 				if (res == DialogResult.Abort)
 					return false;
 				else if (res == DialogResult.Yes)
@@ -500,12 +501,14 @@ namespace Ralvanor.Editor
 
 		internal void SaveAs()
 		{
-			SaveFileDialog dlg = new SaveFileDialog();
-			dlg.DefaultExt = "p9s";
-			dlg.Filter = "Scene files (*.p9s)|*.p9s|All files (*.*)|*.*";
-			dlg.InitialDirectory = Utils.UserScenesDir;
-			if (dlg.ShowDialog() == DialogResult.OK)
-				m_Scene.SaveAs(dlg.FileName);
+			using (SaveFileDialog dlg = new SaveFileDialog())
+			{
+				dlg.DefaultExt = "p9s";
+				dlg.Filter = "Scene files (*.p9s)|*.p9s|All files (*.*)|*.*";
+				dlg.InitialDirectory = Utils.UserScenesDir;
+				if (dlg.ShowDialog() == DialogResult.OK)
+					m_Scene.SaveAs(dlg.FileName);
+			}
 		}
 
 		protected override void Dispose(bool disposing)

@@ -22,8 +22,8 @@ namespace Ralvanor.Editor
 		public abstract void Invalidate();
 		public abstract void Move(Point p);
 
-		protected Font m_Font = new Font("Tahoma", 7.0f);
-		protected Pen _normalPen = new Pen(Brushes.Black, 1);
+		protected static readonly Font m_Font = new Font("Tahoma", 7.0f);
+		protected static readonly Pen _normalPen = new Pen(Brushes.Black, 1);
 
 		protected GraphCtrl m_Site;
 		protected internal bool m_Hovered;

@@ -247,17 +247,19 @@ namespace Ralvanor.Editor
             }
             try
             {
-                SaveFileDialog sfd = new SaveFileDialog();
-                sfd.DefaultExt = "p9d";
-                sfd.Filter = "Distribution files (*.p9d)|*.p9d|All files (*.*)|*.*";
-                sfd.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
-                if (sfd.ShowDialog() != DialogResult.OK)
-                    return;
-            	using (ZipFile zip = new ZipFile(sfd.FileName))
+                using (SaveFileDialog sfd = new SaveFileDialog())
                 {
-                    // The "/" target puts the scene at the archive root without its disk folders.
-                    zip.AddFile(file,"/");
-                    zip.Save();
+                    sfd.DefaultExt = "p9d";
+                    sfd.Filter = "Distribution files (*.p9d)|*.p9d|All files (*.*)|*.*";
+                    sfd.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
+                    if (sfd.ShowDialog() != DialogResult.OK)
+                        return;
+                    using (ZipFile zip = new ZipFile(sfd.FileName))
+                    {
+                        // The "/" target puts the scene at the archive root without its disk folders.
+                        zip.AddFile(file,"/");
+                        zip.Save();
+                    }
                 }
                 RadMessageBox.Show(this, "The \"" + Path.GetFileName(file) + "\" scene was exported successfully");
             }

@@ -41,6 +41,9 @@ namespace Ralvanor.Editor {
       if (disposing && (components != null)) {
         components.Dispose();
       }
+      // The engine log is static, so its handler is taken off.
+      if (disposing)
+        Ralvanor.Engine.Log.NewLogRow -= new Ralvanor.Engine.LogEvent(Log_NewLogRow);
       base.Dispose(disposing);
     }
 

@@ -205,6 +205,7 @@ namespace Ralvanor.Editor
 
             g.DrawPath(pen, b);
             g.FillPath(_fillBrush, b);
+            b.Dispose();
 
             g.SmoothingMode = om;
 

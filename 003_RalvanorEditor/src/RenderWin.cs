@@ -51,6 +51,9 @@ namespace Ralvanor.Editor {
       if (disposing && (components != null)) {
         components.Dispose();
       }
+      // The engine outlives this view, so its handler is taken off.
+      if (disposing)
+        Ralvanor.Engine.ScriptEngine.Instance.CmdWinCreated -= new Ralvanor.Engine.CommandEvent(Instance_CmdWinCreated);
       base.Dispose(disposing);
     }
 

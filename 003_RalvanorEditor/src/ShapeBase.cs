@@ -173,7 +173,9 @@ namespace Ralvanor.Editor
 
         private void SetBrush()
         {
-            // A new brush is made on each colour change; the old one is not disposed here.
+            // A new brush is made on each colour change; the old one is disposed first.
+            if (m_ShapeBrush != null)
+                m_ShapeBrush.Dispose();
             m_ShapeBrush = new SolidBrush(m_ShapeColor);
         }
 
