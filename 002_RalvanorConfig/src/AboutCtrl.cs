@@ -26,7 +26,7 @@ namespace Ralvanor.Config
             if (disposing && (components != null))
                 components.Dispose();
             if (disposing)
-                BRIMEREX.Instance.Cfg.ConfigUpdated -= new SignalEvent(Cfg_ConfigUpdated);
+                P9.Instance.Cfg.ConfigUpdated -= new SignalEvent(Cfg_ConfigUpdated);
             base.Dispose(disposing);
         }
 
@@ -34,19 +34,19 @@ namespace Ralvanor.Config
         {
             InitializeComponent();
             // The checkboxes follow the shared user config and are refreshed on every reload.
-            BRIMEREX.Instance.Cfg.ConfigUpdated += new SignalEvent(Cfg_ConfigUpdated);
+            P9.Instance.Cfg.ConfigUpdated += new SignalEvent(Cfg_ConfigUpdated);
         }
 
         void Cfg_ConfigUpdated(object sender)
         {
             // Setting Checked raises the toggle handlers below, which write the same values back
             // to the config.
-            sendAnonUsageInfoChk.Checked = BRIMEREX.Instance.Cfg.SendAnonymousUsageInfo;
-            checkForNewVersionChk.Checked = BRIMEREX.Instance.Cfg.CheckForNewVersion;
+            sendAnonUsageInfoChk.Checked = P9.Instance.Cfg.SendAnonymousUsageInfo;
+            checkForNewVersionChk.Checked = P9.Instance.Cfg.CheckForNewVersion;
 
             // The update check starts on every config reload while the option is on. ParentForm is
             // null until the control sits on a form.
-            if (BRIMEREX.Instance.Cfg.CheckForNewVersion)
+            if (P9.Instance.Cfg.CheckForNewVersion)
                 UpdateNotificationDlg.StartUpdateCheck(ParentForm, false, Misc.ApplicationVersion);
         }
 
@@ -62,14 +62,14 @@ namespace Ralvanor.Config
 
         private void sendAnonUsageInfoChk_ToggleStateChanged_1(object sender, Telerik.WinControls.UI.StateChangedEventArgs args)
         {
-            // This only changes the in-memory config. It reaches config.xml when BRIMEREX.Save
+            // This only changes the in-memory config. It reaches config.xml when P9.Save
             // runs.
-            BRIMEREX.Instance.Cfg.SendAnonymousUsageInfo = sendAnonUsageInfoChk.Checked;
+            P9.Instance.Cfg.SendAnonymousUsageInfo = sendAnonUsageInfoChk.Checked;
         }
 
         private void checkForNewVersionChk_ToggleStateChanged_1(object sender, Telerik.WinControls.UI.StateChangedEventArgs args)
         {
-            BRIMEREX.Instance.Cfg.CheckForNewVersion = checkForNewVersionChk.Checked;
+            P9.Instance.Cfg.CheckForNewVersion = checkForNewVersionChk.Checked;
         }
     }
 }

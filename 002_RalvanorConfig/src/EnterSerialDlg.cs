@@ -36,8 +36,8 @@ namespace Ralvanor.Config
                 RadMessageBox.Show(this, "The serial is not valid for this name.\nPlease check that both are entered exactly as you received them.", "Registration", MessageBoxButtons.OK, RadMessageIcon.Error);
                 return;
             }
-            BRIMEREX.Instance.Cfg.SerialNr = serial;
-            BRIMEREX.Instance.Cfg.RegisteredTo = name;
+            P9.Instance.Cfg.SerialNr = serial;
+            P9.Instance.Cfg.RegisteredTo = name;
             DialogResult = DialogResult.OK;
         }
 

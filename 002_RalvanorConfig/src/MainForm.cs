@@ -120,7 +120,7 @@ namespace Ralvanor.Config
         void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             m_Timer.Enabled = false;
-            BRIMEREX.Instance.Save();
+            P9.Instance.Save();
 
             m_P9M.Quit();
             if (m_P9Thread != null && !m_P9Thread.Join(2000))

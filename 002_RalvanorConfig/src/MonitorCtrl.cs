@@ -30,7 +30,7 @@ namespace Ralvanor.Config
                 var dm = new DisplayMode { Width = mode.GetInt("Width"), Height = mode.GetInt("Height"), BPP = mode.GetInt("BPP") };
                 displayModeCB.Items.Add(new RadComboBoxItem(dm.Width + " x " + dm.Height + ", " + dm.BPP + " bit", dm));
             }
-            BRIMEREX.Instance.Cfg.ConfigUpdated += new SignalEvent(Cfg_ConfigUpdated);
+            P9.Instance.Cfg.ConfigUpdated += new SignalEvent(Cfg_ConfigUpdated);
         }
 
         MonitorCfg MonitorConfig

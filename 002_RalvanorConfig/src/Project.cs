@@ -66,7 +66,7 @@ namespace Ralvanor.Config {
                         name = node.Attributes["Name"].Value;
                     // ExpandPath turns [apppath]/[userpath] into the current absolute folders, and
                     // AddScenes reverses this with CompressPath.
-                    Scene s = new Scene(BRIMEREX.Instance.ExpandPath(node.Attributes["File"].Value), name);
+                    Scene s = new Scene(P9.Instance.ExpandPath(node.Attributes["File"].Value), name);
                     scenes.Add(s);
                 }
             }
@@ -108,7 +108,7 @@ namespace Ralvanor.Config {
             foreach (Scene s in scenes)
             {
                 XmlElement scene = doc.CreateElement("Scene");
-                scene.SetAttribute("File", BRIMEREX.Instance.CompressPath(s.File));
+                scene.SetAttribute("File", P9.Instance.CompressPath(s.File));
                 scene.SetAttribute("Name", s.Name);
                 scs.AppendChild(scene);
             }

@@ -40,7 +40,7 @@ namespace Ralvanor.Config
             string oldFile = Project.Filename;
             string newFile = Path.Combine(Path.GetDirectoryName(oldFile), name + ".p9p").ToLowerInvariant();
             if (name.Length == 0 || name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || File.Exists(newFile) ||
-                BRIMEREX.Instance.Projects.Exists(p => p.Filename == newFile))
+                P9.Instance.Projects.Exists(p => p.Filename == newFile))
             {
                 RadMessageBox.Show(this, "Please enter a name that no other project has", "Rename project");
                 return;
@@ -52,12 +52,12 @@ namespace Ralvanor.Config
             Project.Changed = true;
 
             // The modes that use the project follow it to its new file.
-            var cfg = BRIMEREX.Instance.Cfg;
+            var cfg = P9.Instance.Cfg;
             if (cfg.ScreensaverCfg.Project == oldFile)
                 cfg.ScreensaverCfg.Project = newFile;
             if (cfg.MusicCfg.Project == oldFile)
                 cfg.MusicCfg.Project = newFile;
-            BRIMEREX.Instance.ScenesHaveBeenUpdated();
+            P9.Instance.ScenesHaveBeenUpdated();
             DialogResult = DialogResult.OK;
         }
 

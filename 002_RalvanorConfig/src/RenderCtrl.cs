@@ -21,7 +21,7 @@ namespace Ralvanor.Config {
                 components.Dispose();
             if (disposing)
             {
-                BRIMEREX.Instance.Cfg.ConfigUpdated -= new SignalEvent(Cfg_ConfigUpdated);
+                P9.Instance.Cfg.ConfigUpdated -= new SignalEvent(Cfg_ConfigUpdated);
                 ScriptEngine.Instance.CmdRenderInfo -= new CommandEvent(Instance_CmdRenderInfo);
             }
             base.Dispose(disposing);
@@ -115,7 +115,7 @@ namespace Ralvanor.Config {
             InitializeComponent();
             // The control follows the shared user config and refreshes the checkbox whenever the
             // config is reloaded.
-            BRIMEREX.Instance.Cfg.ConfigUpdated += new SignalEvent(Cfg_ConfigUpdated);
+            P9.Instance.Cfg.ConfigUpdated += new SignalEvent(Cfg_ConfigUpdated);
         }
 
         void Cfg_ConfigUpdated(object sender)

@@ -43,7 +43,7 @@ namespace Ralvanor.Config {
         }
 
         /// <summary>
-        /// Failures are logged and reported as false instead of thrown, so the scan in BRIMEREX
+        /// Failures are logged and reported as false instead of thrown, so the scan in P9
         /// skips an unreadable scene.
         /// </summary>
         internal bool Load(string file)

@@ -63,7 +63,7 @@ namespace Ralvanor.Config
                     if (xmlItem["Description"] != null)
                         description = xmlItem["Description"].InnerText;
 
-                    var si = new Scene(BRIMEREX.Instance.ExpandPath(filename), xmlItem.Attributes["Name"].Value) { Description = description };
+                    var si = new Scene(P9.Instance.ExpandPath(filename), xmlItem.Attributes["Name"].Value) { Description = description };
                     
                     Scenes.Add(si);
                 }

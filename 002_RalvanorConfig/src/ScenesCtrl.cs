@@ -46,8 +46,8 @@ namespace Ralvanor.Config
 
             InitializeComponent();
 
-            BRIMEREX.Instance.ScenesUpdated += Instance_ScenesUpdated;
-            BRIMEREX.Instance.Cfg.ConfigUpdated += Cfg_ConfigUpdated;
+            P9.Instance.ScenesUpdated += Instance_ScenesUpdated;
+            P9.Instance.Cfg.ConfigUpdated += Cfg_ConfigUpdated;
         }
 
         private void Cfg_ConfigUpdated(object sender)
@@ -80,10 +80,10 @@ namespace Ralvanor.Config
             cbi.Enabled = false;
             projectsCB.Items.Add(cbi);
 
-            if (BRIMEREX.Instance.Cfg.IsRegistered)
+            if (P9.Instance.Cfg.IsRegistered)
             {
                 projectsCB.Enabled = true;
-                foreach (Project p in BRIMEREX.Instance.Projects)
+                foreach (Project p in P9.Instance.Projects)
                 {
                     if (p.ReadOnly) continue;
 
@@ -100,7 +100,7 @@ namespace Ralvanor.Config
                 // Without registration the combo box is disabled and holds only the default user
                 // project, which is preselected and marked changed.
                 projectsCB.Enabled = false;
-                Project tempProject=BRIMEREX.Instance.Projects.Where(tp => !tp.ReadOnly && tp.Filename.ToLower().EndsWith(defaultProject)).FirstOrDefault();
+                Project tempProject=P9.Instance.Projects.Where(tp => !tp.ReadOnly && tp.Filename.ToLower().EndsWith(defaultProject)).FirstOrDefault();
 
                 if (tempProject != null)
                 {
@@ -123,14 +123,14 @@ namespace Ralvanor.Config
             if (!defaultProjectExists)
             {
                 var p = new Project();
-                var rp=BRIMEREX.Instance.Projects.Where(tp => tp.Filename.Contains(defaultProject)).SingleOrDefault();
+                var rp=P9.Instance.Projects.Where(tp => tp.Filename.Contains(defaultProject)).SingleOrDefault();
 
                 if (rp != null)
                 {
                     string fname = Path.Combine(Ralvanor.Config.Utils.UserProjectsDir, defaultProject);
                      
                     p.Load(fname, rp.AsXml);
-                    BRIMEREX.Instance.Projects.Add(p);
+                    P9.Instance.Projects.Add(p);
                     Instance_ScenesUpdated(null);
                     projectsCB.SelectedValue = p;
                     p.Changed = true;
@@ -142,9 +142,9 @@ namespace Ralvanor.Config
             cbi.Enabled = false;
             projectsCB.Items.Add(cbi);
 
-            if (BRIMEREX.Instance.Cfg.IsRegistered)
+            if (P9.Instance.Cfg.IsRegistered)
             {
-                foreach (Project p in BRIMEREX.Instance.Projects)
+                foreach (Project p in P9.Instance.Projects)
                 {
                     if (!p.ReadOnly) continue;
 
@@ -156,10 +156,10 @@ namespace Ralvanor.Config
 
             // Restores the project saved for this tab mode, falling back to the first project. The
             // fallback may be a project that is not in the combo box.
-            projectsCB.SelectedValue = BRIMEREX.Instance.Projects.Where(tp => tp.Filename == TabModeCfg.Project).FirstOrDefault();
+            projectsCB.SelectedValue = P9.Instance.Projects.Where(tp => tp.Filename == TabModeCfg.Project).FirstOrDefault();
 
-            if (projectsCB.SelectedValue == null && BRIMEREX.Instance.Projects.Count > 0)
-                projectsCB.SelectedValue = BRIMEREX.Instance.Projects[0];
+            if (projectsCB.SelectedValue == null && P9.Instance.Projects.Count > 0)
+                projectsCB.SelectedValue = P9.Instance.Projects[0];
         }
 
         private void AddScenes(RadTreeView rtv, SceneType sceneType)
@@ -167,8 +167,8 @@ namespace Ralvanor.Config
             rtv.Nodes.Clear();
 
             // A working copy, so placing scenes removes them from this list and never from
-            // BRIMEREX.Instance.SceneFiles.
-            List<Scene> leftToAdd = BRIMEREX.Instance.SceneFiles.ToList();
+            // P9.Instance.SceneFiles.
+            List<Scene> leftToAdd = P9.Instance.SceneFiles.ToList();
 
             AddScenes(rtv.Nodes, "Default scenes", Ralvanor.Config.Utils.DefaultScenesDir, sceneType, leftToAdd);
             AddScenes(rtv.Nodes, "User scenes", Ralvanor.Config.Utils.UserScenesDir, sceneType, leftToAdd);
@@ -264,7 +264,7 @@ namespace Ralvanor.Config
             if (_currentlyRenderedScene != null && _currentlyRenderedScene.IsEqual(loadScene)) return;
 
             // Supporter scenes are never loaded for unregistered users; only a notice is shown.
-            if (!BRIMEREX.Instance.Cfg.IsRegistered && Misc.CheckSceneType(loadScene.SceneType, SceneType.Supporter))
+            if (!P9.Instance.Cfg.IsRegistered && Misc.CheckSceneType(loadScene.SceneType, SceneType.Supporter))
             {
                 descLbl.Text = "<html><b>Supporter exclusive scene</b><br />This scene is exclusivly for supporters only. If you have recived a serial then please enter it on the welcome page</html>";
                 return;
@@ -279,7 +279,7 @@ namespace Ralvanor.Config
             // Post-processing scenes need something to process, so a fixed background scene is
             // loaded together with it, using a ";;" separator between the two files.
             if (Misc.CheckSceneType(loadScene.SceneType, SceneType.Postprocessing))
-                fullFileName = BRIMEREX.Instance.ExpandPath("[apppath]scenes\\special\\postprocessingbackground.p9s") + ";;" + fullFileName;
+                fullFileName = P9.Instance.ExpandPath("[apppath]scenes\\special\\postprocessingbackground.p9s") + ";;" + fullFileName;
 
             var setScene = new Command("SceneLoad");
             setScene.Set("File", fullFileName);
@@ -357,10 +357,10 @@ namespace Ralvanor.Config
             if (p == null)
                 return;
 
-            standaloneTI.Text = "Standalone (" + p.Scenes.Count + " of " + BRIMEREX.Instance.ScenesStandaloneNum + ")";
-            backgroundTI.Text = "Background (" + p.BackgroundScenes.Count + " of " + BRIMEREX.Instance.ScenesBackgroundNum + ")";
-            foregroundTI.Text = "Foreground (" + p.ForegroundScenes.Count + " of " + BRIMEREX.Instance.ScenesForegroundNum + ")";
-            postprocessingTI.Text = "Postprocessing (" + p.PostprocessingScenes.Count + " of " + BRIMEREX.Instance.ScenesPostProcessingNum + ")";
+            standaloneTI.Text = "Standalone (" + p.Scenes.Count + " of " + P9.Instance.ScenesStandaloneNum + ")";
+            backgroundTI.Text = "Background (" + p.BackgroundScenes.Count + " of " + P9.Instance.ScenesBackgroundNum + ")";
+            foregroundTI.Text = "Foreground (" + p.ForegroundScenes.Count + " of " + P9.Instance.ScenesForegroundNum + ")";
+            postprocessingTI.Text = "Postprocessing (" + p.PostprocessingScenes.Count + " of " + P9.Instance.ScenesPostProcessingNum + ")";
         }
 
         private void projectsCB_SelectedIndexChanged(object sender, EventArgs e)
@@ -377,7 +377,7 @@ namespace Ralvanor.Config
             // Stops scenesTV_NodeCheckedChanged from writing into the project while the check
             // boxes are set from it.
             _updating = true;
-            renameSceneBtn.Enabled = !p.ReadOnly && BRIMEREX.Instance.Cfg.IsRegistered;
+            renameSceneBtn.Enabled = !p.ReadOnly && P9.Instance.Cfg.IsRegistered;
 
             UpdateSceneTypeFromProject(p, p.Scenes, standaloneScenesTV);
             UpdateSceneTypeFromProject(p, p.BackgroundScenes, backgroundScenesTV);
@@ -459,7 +459,7 @@ namespace Ralvanor.Config
         /// </summary>
         private void newSceneCollectionBtn_Click(object sender, EventArgs e)
         {
-            if (!BRIMEREX.Instance.Cfg.IsRegistered)
+            if (!P9.Instance.Cfg.IsRegistered)
             {
                 var lim = new LimitsWin();
                 lim.ShowDialog(this);
@@ -479,13 +479,13 @@ namespace Ralvanor.Config
                 {
                     if (i != 0) fname = Path.Combine(Ralvanor.Config.Utils.UserProjectsDir, "newproject" + i + ".p9p");
 
-                    if (BRIMEREX.Instance.Projects.Exists(tp => tp.Filename == fname) || File.Exists(fname)) continue;
+                    if (P9.Instance.Projects.Exists(tp => tp.Filename == fname) || File.Exists(fname)) continue;
                     break;
                 }
                 project.Load(fname, rp.AsXml);
             }
 
-            BRIMEREX.Instance.Projects.Add(project);
+            P9.Instance.Projects.Add(project);
             Instance_ScenesUpdated(null);
             projectsCB.SelectedValue = project;
             project.Changed = true;
@@ -527,8 +527,8 @@ namespace Ralvanor.Config
             }
             if (disposing)
             {
-                BRIMEREX.Instance.ScenesUpdated -= Instance_ScenesUpdated;
-                BRIMEREX.Instance.Cfg.ConfigUpdated -= Cfg_ConfigUpdated;
+                P9.Instance.ScenesUpdated -= Instance_ScenesUpdated;
+                P9.Instance.Cfg.ConfigUpdated -= Cfg_ConfigUpdated;
             }
             base.Dispose(disposing);
         }

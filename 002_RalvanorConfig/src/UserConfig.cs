@@ -125,7 +125,7 @@ namespace Ralvanor.Config
 		{
 			try
 			{
-				modeCfg.Project = BRIMEREX.Instance.ExpandPath( appNode.GetAttribute("Project") );
+				modeCfg.Project = P9.Instance.ExpandPath( appNode.GetAttribute("Project") );
 				modeCfg.AutoGotoNextScene	= (appNode.GetAttribute("AutoGotoNextScene")=="1") ? true : false;
 				modeCfg.RandomizeNextScene	= (appNode.GetAttribute("RandomizeScene")   =="1") ? true : false;
 				modeCfg.MinSceneTime		= Convert.ToInt32( appNode.GetAttribute("SceneMinRunTime") );
@@ -156,7 +156,7 @@ namespace Ralvanor.Config
 		{
 			try
 			{
-				ssNode.SetAttribute( "Project", BRIMEREX.Instance.CompressPath(modeCfg.Project) );
+				ssNode.SetAttribute( "Project", P9.Instance.CompressPath(modeCfg.Project) );
 				ssNode.SetAttribute( "AutoGotoNextScene", modeCfg.AutoGotoNextScene ? "1" : "0" );
 				ssNode.SetAttribute( "RandomizeScene", modeCfg.RandomizeNextScene ? "1" : "0" );
 				ssNode.SetAttribute( "SceneMinRunTime", modeCfg.MinSceneTime.ToString() );

@@ -12,7 +12,7 @@ namespace Ralvanor.Config
         {
             get
             {
-                string p = Path.Combine(BRIMEREX.Instance.UserPath, "projects");
+                string p = Path.Combine(P9.Instance.UserPath, "projects");
                 if (!Directory.Exists(p))
                     Directory.CreateDirectory(p);
                return p.ToLowerInvariant();

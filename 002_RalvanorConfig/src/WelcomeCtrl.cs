@@ -33,7 +33,7 @@ namespace Ralvanor.Config
 			InitializeComponent();
 
 			openShopBtn.Visible				= false;
-			BRIMEREX.Instance.Cfg.ConfigUpdated	+= Cfg_ConfigUpdated;
+			P9.Instance.Cfg.ConfigUpdated	+= Cfg_ConfigUpdated;
 		}
 
 		void Cfg_ConfigUpdated( object sender )
@@ -60,9 +60,9 @@ namespace Ralvanor.Config
 
 		void RefreshAll()
 		{
-			if( BRIMEREX.Instance.Cfg.IsRegistered )
+			if( P9.Instance.Cfg.IsRegistered )
 			{
-				registeredToTB.Text		= BRIMEREX.Instance.Cfg.RegisteredTo;
+				registeredToTB.Text		= P9.Instance.Cfg.RegisteredTo;
 				regStatusTB.Text		= "Thanks for your support";
 				openShopBtn.Visible		= false;
 			}
@@ -84,7 +84,7 @@ namespace Ralvanor.Config
 			if( disposing && components != null )
 				components.Dispose();
 			if( disposing )
-				BRIMEREX.Instance.Cfg.ConfigUpdated	-= Cfg_ConfigUpdated;
+				P9.Instance.Cfg.ConfigUpdated	-= Cfg_ConfigUpdated;
 			base.Dispose( disposing );
 		}
 	}

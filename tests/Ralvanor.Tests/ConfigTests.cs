@@ -19,14 +19,14 @@ namespace Ralvanor.Tests
 
         static ConfigTests()
         {
-            BRIMEREX.Instance.ScenesUpdated += s => { };
+            P9.Instance.ScenesUpdated += s => { };
         }
 
         public ConfigTests()
         {
             if (Directory.Exists(UserDir))
                 Directory.Delete(UserDir, true);
-            BRIMEREX.Instance.Cfg = new UserConfig();
+            P9.Instance.Cfg = new UserConfig();
             ScriptEngine.Instance.SendQueue.Clear();
         }
 
@@ -110,15 +110,15 @@ namespace Ralvanor.Tests
         {
             var p9m = new Plane9Marshal();
             var thread = new System.Threading.Thread(p9m.Run);
-            BRIMEREX.Instance.AppPath = null;
+            P9.Instance.AppPath = null;
             thread.Start(IntPtr.Zero);
-            EngineBridgeTests.Pump(p9m, ScriptEngine.Instance, () => BRIMEREX.Instance.AppPath != null);
+            EngineBridgeTests.Pump(p9m, ScriptEngine.Instance, () => P9.Instance.AppPath != null);
             p9m.Quit();
             thread.Join(2000);
 
             string engineDir = Path.GetDirectoryName(typeof(CRalvanor).Assembly.Location).ToLowerInvariant();
-            Assert.Equal(engineDir + Path.DirectorySeparatorChar, BRIMEREX.Instance.AppPath);
-            Assert.Equal(UserDir + Path.DirectorySeparatorChar, BRIMEREX.Instance.UserPath);
+            Assert.Equal(engineDir + Path.DirectorySeparatorChar, P9.Instance.AppPath);
+            Assert.Equal(UserDir + Path.DirectorySeparatorChar, P9.Instance.UserPath);
         }
 
         [Fact]
@@ -136,7 +136,7 @@ namespace Ralvanor.Tests
             LoadConfig(user);
             LoadConfig(user);
 
-            var b = BRIMEREX.Instance;
+            var b = P9.Instance;
             Assert.Equal("mine", b.SceneFiles[0].Name);
             Assert.Equal(5, b.SceneFiles.Count);
             Assert.Equal(new[] { 3, 1, 1, 1 }, new[] { b.ScenesStandaloneNum, b.ScenesBackgroundNum, b.ScenesForegroundNum, b.ScenesPostProcessingNum });
@@ -172,7 +172,7 @@ namespace Ralvanor.Tests
             WriteScene(Path.Combine(app, "scenes", "a.p9s"), SceneType.Standalone);
             WriteDefaultProject("a");
             LoadConfig();
-            var b = BRIMEREX.Instance;
+            var b = P9.Instance;
             var userProject = new Project();
             userProject.Load(Path.Combine(Utils.UserProjectsDir, "screensaver.p9p"), b.Projects[0].AsXml);
             userProject.Changed = true;
@@ -276,7 +276,7 @@ namespace Ralvanor.Tests
             var ppTree = Field<RadTreeView>(ctrl, "postprocessingScenesTV");
             ppTree.SelectedNode = ppTree.Nodes.First().Nodes.Single();
             Raise(ppTree, "OnClick");
-            Assert.Equal(BRIMEREX.Instance.ExpandPath("[apppath]scenes\\special\\postprocessingbackground.p9s") + ";;" + Path.Combine(UserDir, "scenes", "p.p9s"),
+            Assert.Equal(P9.Instance.ExpandPath("[apppath]scenes\\special\\postprocessingbackground.p9s") + ";;" + Path.Combine(UserDir, "scenes", "p.p9s"),
                 queue[0].GetString("File"));
         }
 
@@ -290,7 +290,7 @@ namespace Ralvanor.Tests
             var dlg = new EnterSerialDlg();
             Field<RadTextBox>(dlg, "nameTB").Text = "Jane Doe";
             Field<RadTextBox>(dlg, "serialTB").Text = "ABCD-1234-EFGH";
-            int projects = BRIMEREX.Instance.Projects.Count;
+            int projects = P9.Instance.Projects.Count;
 
             var shown = WithDialogsClosed(() => Field<RadButton>(dlg, "okBtn").PerformClick());
             shown.AddRange(WithDialogsClosed(() => Field<RadButton>(scenes, "newSceneCollectionBtn").PerformClick()));
@@ -298,10 +298,10 @@ namespace Ralvanor.Tests
             dlg.Dispose();
 
             Assert.NotEqual(DialogResult.OK, result);
-            Assert.False(BRIMEREX.Instance.Cfg.IsRegistered);
+            Assert.False(P9.Instance.Cfg.IsRegistered);
             Assert.Equal("Not a supporter yet", Field<RadTextBox>(welcome, "regStatusTB").Text);
             Assert.Equal("LimitsWin", shown.Last());
-            Assert.Equal(projects, BRIMEREX.Instance.Projects.Count);
+            Assert.Equal(projects, P9.Instance.Projects.Count);
         }
 
         [Fact]
@@ -311,8 +311,8 @@ namespace Ralvanor.Tests
             var p = new Project();
             p.Load(Path.Combine(Utils.UserProjectsDir, "mine.p9p"), new Project().AsXml);
             p.Save(p.Filename);
-            BRIMEREX.Instance.Projects.Add(p);
-            BRIMEREX.Instance.Cfg.MusicCfg.Project = p.Filename;
+            P9.Instance.Projects.Add(p);
+            P9.Instance.Cfg.MusicCfg.Project = p.Filename;
             using (var dlg = new RenameProjectDlg { Project = p })
             {
                 Field<RadTextBox>(dlg, "nameTB").Text = "Party";
@@ -322,7 +322,7 @@ namespace Ralvanor.Tests
             string renamed = Path.Combine(Utils.UserProjectsDir, "party.p9p");
             Assert.Equal(new[] { "Party", renamed }, new[] { p.Name, p.Filename });
             Assert.True(p.Changed && File.Exists(renamed));
-            Assert.Equal(renamed, BRIMEREX.Instance.Cfg.MusicCfg.Project);
+            Assert.Equal(renamed, P9.Instance.Cfg.MusicCfg.Project);
         }
 
         [Fact]
@@ -332,7 +332,7 @@ namespace Ralvanor.Tests
             var render = new RenderCtrl { TabType = TabType.Music };
             var about = new AboutCtrl();
             LoadConfig();
-            var cfg = BRIMEREX.Instance.Cfg;
+            var cfg = P9.Instance.Cfg;
 
             Field<RadSpinEditor>(options, "minSceneTimeSE").Value = 12;
             Raise(render, "OnLoad");

@@ -40,7 +40,7 @@ namespace Ralvanor.Config.Ctrls
         {
             InitializeComponent();
             // Refreshes every control whenever the configuration is reloaded or changed.
-            BRIMEREX.Instance.Cfg.ConfigUpdated += new Ralvanor.Engine.SignalEvent(Cfg_ConfigUpdated);
+            P9.Instance.Cfg.ConfigUpdated += new Ralvanor.Engine.SignalEvent(Cfg_ConfigUpdated);
         }
 
         public override TabType TabType
@@ -126,7 +126,7 @@ namespace Ralvanor.Config.Ctrls
             }
             if (disposing)
             {
-                BRIMEREX.Instance.Cfg.ConfigUpdated -= new Ralvanor.Engine.SignalEvent(Cfg_ConfigUpdated);
+                P9.Instance.Cfg.ConfigUpdated -= new Ralvanor.Engine.SignalEvent(Cfg_ConfigUpdated);
             }
             base.Dispose(disposing);
         }

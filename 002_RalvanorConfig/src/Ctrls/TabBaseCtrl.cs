@@ -21,7 +21,7 @@ namespace Ralvanor.Config.Ctrls {
     /// <summary>
     /// Any TabType other than Screensaver gets the music settings.
     /// </summary>
-    public ModeConfig TabModeCfg { get { return TabType == TabType.Screensaver ? BRIMEREX.Instance.Cfg.ScreensaverCfg : BRIMEREX.Instance.Cfg.MusicCfg; } }
+    public ModeConfig TabModeCfg { get { return TabType == TabType.Screensaver ? P9.Instance.Cfg.ScreensaverCfg : P9.Instance.Cfg.MusicCfg; } }
 
     private void SetTabType(Control ctrl, TabType value) {
       foreach (Control c in ctrl.Controls) {

@@ -10,9 +10,9 @@ namespace Ralvanor.Config
     /// Single shared state: install and user paths, discovered scenes and projects, and the user
     /// config.
     /// </summary>
-    class BRIMEREX
+    class P9
     {
-        internal static BRIMEREX Instance = new BRIMEREX();
+        internal static P9 Instance = new P9();
 
         internal string AppPath;
         internal string UserPath;
@@ -30,7 +30,7 @@ namespace Ralvanor.Config
         /// Nothing is loaded here. Loading waits until the engine's Config command supplies the
         /// paths.
         /// </summary>
-        BRIMEREX()
+        P9()
         {
             ScriptEngine.Instance.CmdConfig += new CommandEvent(Instance_CmdConfig);
         }
@@ -54,7 +54,7 @@ namespace Ralvanor.Config
             // Only installed ones are read-only.
             GetScenes(UserPath + @"scenes", false);
             GetScenes(AppPath + @"scenes", true);
-            foreach (Scene s in BRIMEREX.Instance.SceneFiles)
+            foreach (Scene s in P9.Instance.SceneFiles)
             {
                 // SceneType is a flag set, so one scene can add to several counters.
                 if ((s.SceneType & SceneType.Standalone) != 0)
