@@ -582,10 +582,10 @@ namespace Ralvanor.Config
                 return;
             }
 
-            var cmd2 = new Command("SceneRemove");
-            cmd2.Set("File", scene.File);
-            cmd2.Set("Name", "");
-            ScriptEngine.Instance.AddCmd(cmd2);
+            var cmd = new Command("SceneRemove");
+            cmd.Set("File", scene.File);
+            cmd.Set("Name", "");
+            ScriptEngine.Instance.AddCmd(cmd);
             _currentlyRenderedScene=null;
 
             // Double quotes in the scene name are escaped with a backslash so the name stays one
