@@ -19,7 +19,7 @@ namespace Ralvanor.Editor {
       // Hook into the engine log to receive new rows
       Ralvanor.Engine.Log.NewLogRow += new Ralvanor.Engine.LogEvent(Log_NewLogRow);
 
-      ((RadElement)logGV.RootElement).Children[0].Padding = new Padding(0);
+      logGV.RootElement.Children[0].Padding = new Padding(0);
       logGV.TableElement.TableHeaderHeight = 15;
       logGV.TableElement.RowHeight = 15;
       

@@ -29,7 +29,7 @@ namespace Ralvanor.Editor {
       Ralvanor.Engine.Command cmd = new Ralvanor.Engine.Command("WinCreate");
       // Reading Handle creates the panel's native window if needed, giving the engine a parent.
       cmd.Set("ParentHWND", Handle.ToInt32());
-      cmd.Set("AppType", (int)5);
+      cmd.Set("AppType", 5);
       Ralvanor.Engine.ScriptEngine.Instance.AddCmd(cmd);
       this.Resize += new EventHandler(this.RenderWin_Resize);
     }
