@@ -224,7 +224,6 @@ namespace Ralvanor.Editor
             else if (port is PortString && port.OwnerNode != null && port.OwnerNode.Type.Type == "FileTexture" && port.Name == "Filename")
             {
                 var textures = Directory.GetFiles(Utils.DataDir);
-                PortString pvn = (PortString)port;
                 var cb = new RadComboBox();
                 cb.DropDownStyle = RadDropDownStyle.DropDownList;
                 foreach (var i in textures)
