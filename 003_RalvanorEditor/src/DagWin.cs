@@ -246,10 +246,8 @@ namespace Ralvanor.Editor
 				Node fromNode = ((NodeShape)conn.From.m_Shape).m_Node;
 				Node toNode = ((NodeShape)conn.To.m_Shape).m_Node;
 
-				// The names are crossed over: toPort holds the upstream output and fromPort the
-				// downstream input, as seen from the node being inserted.
-				Port toPort = fromNode.Out[conn.From.Name];
-				Port fromPort = toNode.In[conn.To.Name];
+				Port fromPort = fromNode.Out[conn.From.Name];
+				Port toPort = toNode.In[conn.To.Name];
 
 				NodeType nodeType = (NodeType)item.Tag;
 				string name = m_Scene.GetUniqueName(nodeType.Type);
@@ -266,15 +264,15 @@ namespace Ralvanor.Editor
 				cmd.Set("Node2", fromNode.Name);
 				ScriptEngine.Instance.AddCmd(cmd);
 
-				Port port = nodeType.PortsOut.Find(p => p.Type == fromPort.Type);
-				port = port ?? nodeType.PortsOut.Find(p => p.IsCompatableWith(fromPort.Type));
+				Port port = nodeType.PortsOut.Find(p => p.Type == toPort.Type);
+				port = port ?? nodeType.PortsOut.Find(p => p.IsCompatableWith(toPort.Type));
 				cmd = new Ralvanor.Engine.Command("ConnectionCreate");
 				cmd.Set("From", name + "." + port.Name);
 				cmd.Set("To", toNode.Name + "." + conn.To.Name);
 				ScriptEngine.Instance.AddCmd(cmd);
 
-				port = nodeType.PortsIn.Find(p => p.Type == toPort.Type);
-				port = port ?? nodeType.PortsIn.Find(p => p.IsCompatableWith(toPort.Type));
+				port = nodeType.PortsIn.Find(p => p.Type == fromPort.Type);
+				port = port ?? nodeType.PortsIn.Find(p => p.IsCompatableWith(fromPort.Type));
 				cmd = new Ralvanor.Engine.Command("ConnectionCreate");
 				cmd.Set("From", fromNode.Name + "." + conn.From.Name);
 				cmd.Set("To", name + "." + port.Name);
@@ -347,11 +345,11 @@ namespace Ralvanor.Editor
 					NodeShape fromGraphNode = m_GraphCtrl.GetNode(port.OutputPort.OwnerNode.Name);
 					if(fromGraphNode == null)
 						fromGraphNode = CreateGraphRecursive(port.OutputPort.OwnerNode, depth + 1);
-					Connector from = graphNode.GetConnector(port.Name, true);
-					Connector to = fromGraphNode.GetConnector(port.OutputPort.Name, false);
+					Connector to = graphNode.GetConnector(port.Name, true);
+					Connector from = fromGraphNode.GetConnector(port.OutputPort.Name, false);
 					// The connection is added from the upstream output connector to this node's
-					// input connector, the reverse of how the locals are named.
-					m_GraphCtrl.AddConnection(to, from);
+					// input connector.
+					m_GraphCtrl.AddConnection(from, to);
 				}
 			}
 			return graphNode;
