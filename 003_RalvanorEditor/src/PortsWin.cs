@@ -372,7 +372,7 @@ namespace Ralvanor.Editor
                 return;
 
             m_MouseMovedDist.Offset(MousePosition.X - m_MouseStartPos.X, MousePosition.Y - m_MouseStartPos.Y);
-            float dist = ((float)m_MouseMovedDist.X);
+            float dist = m_MouseMovedDist.X;
             var prop = sourceLabel.Tag as PropertyItem;
             var port = prop.Tag as Port;
             float step = 1.0f;
